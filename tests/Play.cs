@@ -72,11 +72,11 @@ namespace Tests
     }
 
     /// <summary>
-    /// Runs a Game1 as Program.Main does, with a script that steps once a frame after the game's
-    /// own Update. A script yields a number of frames to wait, a condition to wait for, or another
-    /// script to run first; when it ends the game exits.
+    /// Runs a Game1 as Program.Main does, with a script that steps once a frame after the game has
+    /// updated and drawn. A script yields a number of frames to wait, a condition to wait for, or
+    /// another script to run first; when it ends the game exits.
     /// </summary>
-    public class Play : GameComponent
+    public class Play : DrawableGameComponent
     {
         public readonly Game1 game;
         public readonly List<Pad> pads = new List<Pad>();
@@ -91,16 +91,22 @@ namespace Tests
             scripts.Push(script(this).GetEnumerator());
         }
 
-        public static void run(Func<Play, IEnumerable> script, bool trial = true)
+        /// <summary>
+        /// Fails unless the script runs to its end, or, where exits is set, the game ends first.
+        /// </summary>
+        public static void run(Func<Play, IEnumerable> script, bool trial = true, bool exits = false)
         {
             Guide.IsTrialMode = trial;
             try
             {
                 using (Game1 game = new Game1())
                 {
+                    Play play = new Play(game, script);
                     game.IsFixedTimeStep = false;
-                    game.Components.Add(new Play(game, script));
+                    ((GraphicsDeviceManager)field(game, "graphics").GetValue(game)).SynchronizeWithVerticalRetrace = false;
+                    game.Components.Add(play);
                     game.Run();
+                    Assert.True((play.scripts.Count > 0) == exits, exits ? "the game kept running" : "the game ended early");
                 }
             }
             finally
@@ -113,13 +119,13 @@ namespace Tests
             }
         }
 
-        public override void Update(GameTime gameTime)
+        public override void Draw(GameTime gameTime)
         {
             if (until != null)
             {
                 if (!until())
                 {
-                    Assert.True(++waited < 5000, "waited 5000 frames");
+                    Assert.True(++waited < 3000, "waited 3000 frames");
                     return;
                 }
                 until = null;
@@ -163,6 +169,32 @@ namespace Tests
             yield return (Func<bool>)(() => Microsoft.Xna.Framework.Input.GamePad.GetState(index).IsConnected);
         }
 
+        /// <summary>
+        /// From the start to the main menu with the first pad: Start on the marquee, Start on the
+        /// title.
+        /// </summary>
+        public IEnumerable toMenu()
+        {
+            yield return attach();
+            yield return reach(8);
+            yield return 30;
+            yield return pads[0].tap(Pad.START);
+            yield return reach(7);
+            yield return pads[0].tap(Pad.START);
+            Assert.Equal(10, section);
+        }
+
+        /// <summary>
+        /// From the main menu's first option through the pre-level screen into play.
+        /// </summary>
+        public IEnumerable toPlay()
+        {
+            yield return pads[0].tap(Pad.A);
+            Assert.Equal(11, section);
+            yield return pads[0].tap(Pad.A);
+            Assert.Equal(1, section);
+        }
+
         public T get<T>(string name)
         {
             return (T)field(game, name).GetValue(game);
@@ -176,6 +208,16 @@ namespace Tests
         public static FieldInfo field(object owner, string name)
         {
             return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        }
+
+        /// <summary>
+        /// The colour the frame just drawn has at (x, y).
+        /// </summary>
+        public Color pixel(int x, int y)
+        {
+            Color[] data = new Color[1];
+            game.GraphicsDevice.GetBackBufferData(new Rectangle(x, y, 1, 1), data, 0, 1);
+            return data[0];
         }
 
         public int section
