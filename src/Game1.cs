@@ -477,7 +477,17 @@ namespace BlockVengeanceAlpha
                 {
                     if (oldGP.Buttons.A == ButtonState.Released)
                     {
+                        updateTitleBlocks();
+                        thePlayer.health = 100;
+                        thePlayer.powerUp = 0;
+                        thePlayer.score = 0;
+                        thePlayer.beenHit = 0;
+                        MediaPlayer.IsRepeating = true;
+                        MediaPlayer.Volume = 0.5f;
+                        MediaPlayer.Play(titleMusic);
                         gameState.gameSection = 7;
+                        gameState.level = 1;
+                        gameState.stage = 1;
                     }
                 }
             }
@@ -1574,7 +1584,7 @@ namespace BlockVengeanceAlpha
                         level.numBricks = 0;
                         level.numNeeded = 60;
                         // com_timer with numNeeded 60 makes this a survival stage: updateTimer
-                        // removes one every 50 frames and the stage ends after it drops below 0.
+                        // removes one every 60 frames and the stage ends after it drops below 0.
                         level.blockMove = 6f;
                         level.shotFrequency = 23;
                         level.diveFrequency = 185;
@@ -2535,12 +2545,12 @@ namespace BlockVengeanceAlpha
         /// </summary>
         public void updateTimer()
         {
-            // One unit of numNeeded per 50 frames (minCount runs 49 down to -1). On a 60 fps fixed
-            // step that is under a second per count.
+            // One unit of numNeeded per 60 frames (minCount runs 59 down to -1), a second at the
+            // 60 fps fixed step.
             level.minCount--;
             if (level.minCount < 0)
             {
-                level.minCount = 49;
+                level.minCount = 59;
                 level.numNeeded--;
             }
         }
@@ -3107,6 +3117,8 @@ namespace BlockVengeanceAlpha
                     }
                 }
             }
+            // The frozen legend bricks on the pre-level screen neither dive nor shoot.
+            if (gameState.gameSection == 11) return;
             //perform tile diving
             int rr = random.Next(level.diveFrequency) + 1;
             if (rr == 1)
@@ -5009,11 +5021,14 @@ namespace BlockVengeanceAlpha
         {
             foreach (Brick brick in miniBricks)
             {
-                spriteBatch.Draw(level.sbrick,
-                    new Rectangle((int)brick.position.X, (int)brick.position.Y, 8, 8),
-                    new Rectangle(brick.tileX, brick.tileY, 8, 8),
-                    Color.White);
-                spriteBatch.Draw(brickMaskmini, brick.position, Color.White);
+                if (brick.alive)
+                {
+                    spriteBatch.Draw(level.sbrick,
+                        new Rectangle((int)brick.position.X, (int)brick.position.Y, 8, 8),
+                        new Rectangle(brick.tileX, brick.tileY, 8, 8),
+                        Color.White);
+                    spriteBatch.Draw(brickMaskmini, brick.position, Color.White);
+                }
             }
         }
 
@@ -5316,6 +5331,9 @@ namespace BlockVengeanceAlpha
             thePlayer.powerUp = 0;
             thePlayer.beenHit = 0;
             thePlayer.pCount = 0;
+            otherPlayer.powerUp = 0;
+            otherPlayer.beenHit = 0;
+            otherPlayer.pCount = 0;
             powerUp.position = new Vector2(0, 0);
             powerUp.active = false;
             powerUp.countDown = 1800;
