@@ -52,11 +52,13 @@ namespace Tests
         }
 
         /// <summary>
-        /// Sets an axis from -1 to 1; SDL's Y grows downwards, so 1 on LEFTY pushes the stick up.
+        /// Sets a stick axis from -1 to 1 or a trigger from 0 to 1. SDL's Y grows downwards, so 1
+        /// on LEFTY pushes the stick up, and a trigger's whole range is -32768 to 32767.
         /// </summary>
         public void axis(int axis, float value)
         {
-            SDL_JoystickSetVirtualAxis(joystick, axis, (short)((axis == LEFTY ? -value : value) * 32767));
+            float raw = axis >= LEFTTRIGGER ? value * 65535 - 32768 : (axis == LEFTY ? -value : value) * 32767;
+            SDL_JoystickSetVirtualAxis(joystick, axis, (short)raw);
         }
 
         /// <summary>
@@ -82,7 +84,7 @@ namespace Tests
         public readonly List<Pad> pads = new List<Pad>();
         readonly Stack<IEnumerator> scripts = new Stack<IEnumerator>();
         Func<bool> until;
-        int waited;
+        int frame;
 
         Play(Game1 game, Func<Play, IEnumerable> script)
             : base(game)
@@ -121,15 +123,14 @@ namespace Tests
 
         public override void Draw(GameTime gameTime)
         {
+            Assert.True(++frame < 10000, "ran 10000 frames");
             if (until != null)
             {
                 if (!until())
                 {
-                    Assert.True(++waited < 3000, "waited 3000 frames");
                     return;
                 }
                 until = null;
-                waited = 0;
             }
             while (until == null && scripts.Count > 0)
             {
