@@ -477,17 +477,9 @@ namespace BlockVengeanceAlpha
                 {
                     if (oldGP.Buttons.A == ButtonState.Released)
                     {
-                        updateTitleBlocks();
-                        thePlayer.health = 100;
-                        thePlayer.powerUp = 0;
-                        thePlayer.score = 0;
-                        thePlayer.beenHit = 0;
-                        MediaPlayer.IsRepeating = true;
-                        MediaPlayer.Volume = 0.5f;
-                        MediaPlayer.Play(titleMusic);
-                        gameState.gameSection = 7;
-                        gameState.level = 1;
-                        gameState.stage = 1;
+                        // The game-over block below sees the same A this frame, resets player one
+                        // and the level, and returns to the title.
+                        gameState.gameSection = 4;
                     }
                 }
             }
