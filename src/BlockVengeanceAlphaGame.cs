@@ -52,9 +52,9 @@ namespace BlockVengeanceAlpha
 
         public int score;
         /// <summary>
-        /// 6 matches GS_LOGOSCREEN, so a new session opens on the logo screen.
+        /// A new session opens on the logo screen.
         /// </summary>
-        public int gameSection = 6;
+        public int gameSection = GS_LOGOSCREEN;
         public int gameType = GT_ARCADE;
         public int screenCount = 300;
         public int lives = 5;

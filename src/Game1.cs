@@ -202,7 +202,7 @@ namespace BlockVengeanceAlpha
             for (int a = 0; a < 4; a++)
             {
                 bossDie[a] = new Brick();
-                bossDie[a].bType = 1;
+                bossDie[a].bType = Brick.B_STANDARD;
             }
 
             // set default backdrop when no level is loaded, used for title screen and game over screen
@@ -440,14 +440,14 @@ namespace BlockVengeanceAlpha
             // Section 13 is the game-over curtain. goCount grows 4 px per frame, so the two
             // curtains meet after about 160 frames (639 / 4), then the game-over screen (4) takes
             // over.
-            if (gameState.gameSection == 13)
+            if (gameState.gameSection == gcon.GS_DYING)
             {
                 goCount += 4;
                 GamePad.SetVibration(playerPad, 0, 0);
 
                 if (goCount >= 639)
                 {
-                    gameState.gameSection = 4;
+                    gameState.gameSection = gcon.GS_GAMEOVER;
                 }
             }
 
@@ -455,22 +455,22 @@ namespace BlockVengeanceAlpha
             // completed, 6 logo, 7 title, 8 marquee, 9 marquee explosion, 10 main menu, 11
             // pre-level, 12 other titles, 13 dying. Each block tests the section separately, so a
             // block that changes gameSection lets any later block run in the same frame.
-            if (gameState.gameSection == 2)
+            if (gameState.gameSection == gcon.GS_LOADLEVEL)
             {
                 updateLoadLevel();
             }
-            if (gameState.gameSection == 12)
+            if (gameState.gameSection == gcon.GS_SHOWOTHERS)
             {
                 updateInput();
                 if (nowGP.Buttons.B == ButtonState.Pressed)
                 {
                     if (oldGP.Buttons.B == ButtonState.Released)
                     {
-                        gameState.gameSection = 10;
+                        gameState.gameSection = gcon.GS_MENU1;
                     }
                 }
             }
-            if (gameState.gameSection == 5)
+            if (gameState.gameSection == gcon.GS_LASTLEVEL)
             {
                 updateInput();
                 if (nowGP.Buttons.A == ButtonState.Pressed)
@@ -479,13 +479,13 @@ namespace BlockVengeanceAlpha
                     {
                         // The game-over block below sees the same A this frame, resets player one
                         // and the level, and returns to the title.
-                        gameState.gameSection = 4;
+                        gameState.gameSection = gcon.GS_GAMEOVER;
                     }
                 }
             }
             // Logo screen: counts down screenCount frames, then starts the title music on repeat
             // and moves to the marquee.
-            if (gameState.gameSection == 6)
+            if (gameState.gameSection == gcon.GS_LOGOSCREEN)
             {
                 gameState.screenCount--;
                 if (gameState.screenCount <= 0)
@@ -493,18 +493,18 @@ namespace BlockVengeanceAlpha
                     MediaPlayer.IsRepeating = true;
                     MediaPlayer.Volume = 0.5f;
                     MediaPlayer.Play(titleMusic);
-                    gameState.gameSection = 8;
+                    gameState.gameSection = gcon.GS_MARQUEE;
                 }
             }
             // While paused nothing in the mode update runs. Vibration is forced off here because
             // updatePlayer, which normally drives it, is skipped.
-            if (gameState.gameSection == 1)
+            if (gameState.gameSection == gcon.GS_INGAME)
             {
                 if (!paused) //if game is running (ie. not paused)
                 {
-                    if (gameState.gameType == 1) updateArcadeMode();
-                    if (gameState.gameType == 2) updateSurvival();
-                    if (gameState.gameType == 3) updateVersus();
+                    if (gameState.gameType == gcon.GT_ARCADE) updateArcadeMode();
+                    if (gameState.gameType == gcon.GT_SURVIVAL) updateSurvival();
+                    if (gameState.gameType == gcon.GT_VERSUS) updateVersus();
                 }
                 if (paused)
                 {
@@ -535,14 +535,14 @@ namespace BlockVengeanceAlpha
                             MediaPlayer.IsRepeating = true;
                             MediaPlayer.Volume = 0.5f;
                             MediaPlayer.Play(titleMusic);
-                            gameState.gameSection = 7;
+                            gameState.gameSection = gcon.GS_PRESSSTART;
                             gameState.level = 1;
                             gameState.stage = 1;
                         }
                     }
                     // In versus, either pad can resume or quit, so the second pad's state is read
                     // as well.
-                    if (gameState.gameType == 3)
+                    if (gameState.gameType == gcon.GT_VERSUS)
                     {
                         updateInput2();
                         if (nowOP.Buttons.Start == ButtonState.Pressed)
@@ -565,7 +565,7 @@ namespace BlockVengeanceAlpha
                                 MediaPlayer.IsRepeating = true;
                                 MediaPlayer.Volume = 0.5f;
                                 MediaPlayer.Play(titleMusic);
-                                gameState.gameSection = 7;
+                                gameState.gameSection = gcon.GS_PRESSSTART;
                                 gameState.level = 1;
                                 gameState.stage = 1;
                             }
@@ -573,19 +573,19 @@ namespace BlockVengeanceAlpha
                     }
                 }
             }
-            if (gameState.gameSection == 11)
+            if (gameState.gameSection == gcon.GS_PRELEVEL)
             {
                 updatePreLevel();
             }
-            if (gameState.gameSection == 8)
+            if (gameState.gameSection == gcon.GS_MARQUEE)
             {
                 updateMarquee();
             }
-            if (gameState.gameSection == 9)
+            if (gameState.gameSection == gcon.GS_MARQSTART)
             {
                 updateMarqBang();
             }
-            if (gameState.gameSection == 7)
+            if (gameState.gameSection == gcon.GS_PRESSSTART)
             {
                 // flCounter cycles 0..59. Draw shows "PRESS START" only while it is below 30,
                 // giving a half-on, half-off blink.
@@ -601,7 +601,7 @@ namespace BlockVengeanceAlpha
                     playerPad = PlayerIndex.One;
                     numOptions = 5;
                     selectedOption = 1;
-                    gameState.gameSection = 10;
+                    gameState.gameSection = gcon.GS_MENU1;
                 }
                 GamePadState p1 = GamePad.GetState(PlayerIndex.Two);
                 if (p1.Buttons.Start == ButtonState.Pressed)
@@ -609,7 +609,7 @@ namespace BlockVengeanceAlpha
                     playerPad = PlayerIndex.Two;
                     numOptions = 5;
                     selectedOption = 1;
-                    gameState.gameSection = 10;
+                    gameState.gameSection = gcon.GS_MENU1;
                 }
                 GamePadState p2 = GamePad.GetState(PlayerIndex.Three);
                 if (p2.Buttons.Start == ButtonState.Pressed)
@@ -617,7 +617,7 @@ namespace BlockVengeanceAlpha
                     playerPad = PlayerIndex.Three;
                     numOptions = 5;
                     selectedOption = 1;
-                    gameState.gameSection = 10;
+                    gameState.gameSection = gcon.GS_MENU1;
                 }
                 GamePadState p3 = GamePad.GetState(PlayerIndex.Four);
                 if (p3.Buttons.Start == ButtonState.Pressed)
@@ -625,10 +625,10 @@ namespace BlockVengeanceAlpha
                     playerPad = PlayerIndex.Four;
                     numOptions = 5;
                     selectedOption = 1;
-                    gameState.gameSection = 10;
+                    gameState.gameSection = gcon.GS_MENU1;
                 }
             }
-            if (gameState.gameSection == 3)
+            if (gameState.gameSection == gcon.GS_LEVELCOMPLETE)
             {
                 // Advances stage 1..3 and then rolls into the next level. updateLoadLevel reports
                 // completion when the level number has no stages left.
@@ -638,11 +638,11 @@ namespace BlockVengeanceAlpha
                     gameState.stage = 1;
                     gameState.level++;
                 }
-                gameState.gameSection = 2;
+                gameState.gameSection = gcon.GS_LOADLEVEL;
             }
             // Game-over screen: A is read without an edge check, so a held A leaves this screen on
             // the first frame it is shown.
-            if (gameState.gameSection == 4)
+            if (gameState.gameSection == gcon.GS_GAMEOVER)
             {
                 GamePad.SetVibration(playerPad, 0, 0);
                 GamePad.SetVibration(otherPad, 0, 0);
@@ -658,12 +658,12 @@ namespace BlockVengeanceAlpha
                     MediaPlayer.IsRepeating = true;
                     MediaPlayer.Volume = 0.5f;
                     MediaPlayer.Play(titleMusic);
-                    gameState.gameSection = 7;
+                    gameState.gameSection = gcon.GS_PRESSSTART;
                     gameState.level = 1;
                     gameState.stage = 1;
                 }
             }
-            if (gameState.gameSection == 10)
+            if (gameState.gameSection == gcon.GS_MENU1)
             {
                 updateMainMenu();
             }
@@ -689,7 +689,7 @@ namespace BlockVengeanceAlpha
                     {
                         brick.alive = false;
                     }
-                    gameState.gameSection = 1;
+                    gameState.gameSection = gcon.GS_INGAME;
                 }
             }
             if (playerPad != PlayerIndex.Two)
@@ -703,7 +703,7 @@ namespace BlockVengeanceAlpha
                     {
                         brick.alive = false;
                     }
-                    gameState.gameSection = 1;
+                    gameState.gameSection = gcon.GS_INGAME;
                 }
             }
             if (playerPad != PlayerIndex.Three)
@@ -717,7 +717,7 @@ namespace BlockVengeanceAlpha
                     {
                         brick.alive = false;
                     }
-                    gameState.gameSection = 1;
+                    gameState.gameSection = gcon.GS_INGAME;
                 }
             }
             if (playerPad != PlayerIndex.Four)
@@ -731,7 +731,7 @@ namespace BlockVengeanceAlpha
                     {
                         brick.alive = false;
                     }
-                    gameState.gameSection = 1;
+                    gameState.gameSection = gcon.GS_INGAME;
                 }
             }
             // B on player one's pad backs out to the title from the versus pre-level screen. It is
@@ -746,7 +746,7 @@ namespace BlockVengeanceAlpha
                 MediaPlayer.IsRepeating = true;
                 MediaPlayer.Volume = 0.5f;
                 MediaPlayer.Play(titleMusic);
-                gameState.gameSection = 7;
+                gameState.gameSection = gcon.GS_PRESSSTART;
                 gameState.level = 1;
                 gameState.stage = 1;
             }
@@ -764,13 +764,13 @@ namespace BlockVengeanceAlpha
 
             //For VERSUS mode we begin differently
 
-            if (gameState.gameType == 3)
+            if (gameState.gameType == gcon.GT_VERSUS)
             {
                 updatePreLevVersus();
             }
 
             //play arcade and survival game - game object 'A' start.
-            if(gameState.gameType != 3)
+            if(gameState.gameType != gcon.GT_VERSUS)
             {
                 if (nowGP.Buttons.A == ButtonState.Pressed)
                 {
@@ -783,7 +783,7 @@ namespace BlockVengeanceAlpha
                         {
                             brick.alive = false;
                         }
-                        gameState.gameSection = 1;
+                        gameState.gameSection = gcon.GS_INGAME;
                     }
                 }
             }
@@ -791,7 +791,7 @@ namespace BlockVengeanceAlpha
             //display the block types for the level.
             if (!bricks[0].alive)
             {
-                if (gameState.gameSection == 11)
+                if (gameState.gameSection == gcon.GS_PRELEVEL)
                 {
                     // Legend rows are 32 px apart, matching the text rows in drawPreLevel (277 +
                     // 32n). Keep both in step when adding types.
@@ -810,22 +810,22 @@ namespace BlockVengeanceAlpha
                     tempY += 32;
                     // In arcade, later block types are listed only from the level where they first
                     // appear. Other modes list them all. drawPreLevel uses the same thresholds.
-                    if (gameState.level >= 2 || gameState.gameType != 1)
+                    if (gameState.level >= 2 || gameState.gameType != gcon.GT_ARCADE)
                     {
                     bricks[4].setDiverBrick(random.Next(200), random.Next(200), new Vector2(128, tempY));
                     tempY += 32;
                     }
-                    if (gameState.level >= 3 || gameState.gameType != 1)
+                    if (gameState.level >= 3 || gameState.gameType != gcon.GT_ARCADE)
                     {
                     bricks[5].set3FireBrick(random.Next(200), random.Next(200), new Vector2(128, tempY));
                     tempY += 32;
                     }
-                    if (gameState.level >= 4 || gameState.gameType != 1)
+                    if (gameState.level >= 4 || gameState.gameType != gcon.GT_ARCADE)
                     {
                     bricks[6].setLightningBrick(random.Next(200), random.Next(200), new Vector2(128, tempY));
                     tempY += 32;
                     }
-                    if (gameState.level >= 6 || gameState.gameType != 1)
+                    if (gameState.level >= 6 || gameState.gameType != gcon.GT_ARCADE)
                     {
                     bricks[7].setShakerBrick(random.Next(200), random.Next(200), new Vector2(128, tempY));
                     tempY += 32;
@@ -852,7 +852,7 @@ namespace BlockVengeanceAlpha
             {
                 if (oldGP.Buttons.B == ButtonState.Released)
                 {
-                    gameState.gameSection = 7;
+                    gameState.gameSection = gcon.GS_PRESSSTART;
                 }
             }
 
@@ -883,30 +883,30 @@ namespace BlockVengeanceAlpha
                 {
                     if (selectedOption == 1)
                     {
-                        gameState.gameType = 1;
-                        gameState.gameSection = 2;
+                        gameState.gameType = gcon.GT_ARCADE;
+                        gameState.gameSection = gcon.GS_LOADLEVEL;
                     }
                     if (selectedOption == 2)
                     {
                         if (!Guide.IsTrialMode)
                         {
-                            gameState.gameType = 2;
-                            gameState.gameSection = 2;
+                            gameState.gameType = gcon.GT_SURVIVAL;
+                            gameState.gameSection = gcon.GS_LOADLEVEL;
                         }
                     }
                     if (selectedOption == 3)
                     {
                         if (!Guide.IsTrialMode)
                         {
-                            gameState.gameType = 3;
-                            gameState.gameSection = 2;
+                            gameState.gameType = gcon.GT_VERSUS;
+                            gameState.gameSection = gcon.GS_LOADLEVEL;
                         }
                     }
                     if (selectedOption == 4)
                     {
                         if (!Guide.IsTrialMode)
                         {
-                            gameState.gameSection = 12;
+                            gameState.gameSection = gcon.GS_SHOWOTHERS;
                         }
                     }
                     // Trial-mode unlock: the marketplace opens only for a signed-in profile on
@@ -1053,7 +1053,7 @@ namespace BlockVengeanceAlpha
             if (count == 0)
             {
                 updateTitleBlocks();
-                gameState.gameSection = 7;
+                gameState.gameSection = gcon.GS_PRESSSTART;
             }
         }
  
@@ -1112,7 +1112,7 @@ namespace BlockVengeanceAlpha
                     }
                     brick.velocity = new Vector2(xx, yy);
                 }
-                gameState.gameSection = 9;
+                gameState.gameSection = gcon.GS_MARQSTART;
             }
         }
         
@@ -1171,7 +1171,7 @@ namespace BlockVengeanceAlpha
                 if (m_place == 137)
                 {
                     updateTitleBlocks();
-                    gameState.gameSection = 7;
+                    gameState.gameSection = gcon.GS_PRESSSTART;
                 }
             }
         }
@@ -1211,7 +1211,7 @@ namespace BlockVengeanceAlpha
             //initialize some descriptive level values.
             level.status = Content.Load<Texture2D>("GFX//BORDER//status5");
             updateRandomTheme();
-            level.type = 1;
+            level.type = LevelTypes.LT_KEEPNUM;
             level.tileMove = new Vector2(0.05f, 0.2f);
             // Target of about 64 live bricks at the start. updateCheckVersus raises it by one
             // every 250 frames, up to 200.
@@ -1237,7 +1237,7 @@ namespace BlockVengeanceAlpha
             }
 
 
-            gameState.gameSection = 11;
+            gameState.gameSection = gcon.GS_PRELEVEL;
         }
 
         ///<summary>
@@ -1291,7 +1291,7 @@ namespace BlockVengeanceAlpha
             //initialize some descriptive level values.
             level.status = Content.Load<Texture2D>("GFX//BORDER//status4");
             updateRandomTheme();
-            level.type = 1;
+            level.type = LevelTypes.LT_KEEPNUM;
             level.tileMove = new Vector2(0.05f, 0.2f);
             level.numBricks = 64;
             // numNeeded starts at 0 and falls by one per destroyed brick. drawStatus shows its
@@ -1317,7 +1317,7 @@ namespace BlockVengeanceAlpha
             }
 
 
-            gameState.gameSection = 11;
+            gameState.gameSection = gcon.GS_PRELEVEL;
         }
 
         /// <summary>
@@ -1326,20 +1326,20 @@ namespace BlockVengeanceAlpha
         public void updateLoadLevel()
         {
             // initialize SURVIVAL game.
-            if (gameState.gameType == 2)
+            if (gameState.gameType == gcon.GT_SURVIVAL)
             {
                 updateLoadSurvival();
             }
 
             // initialize VERSUS game.
-            if (gameState.gameType == 3)
+            if (gameState.gameType == gcon.GT_VERSUS)
             {
                 updateLoadVersus();
             }
 
 
             //initialize ARCADE mode game.
-            if (gameState.gameType == 1)
+            if (gameState.gameType == gcon.GT_ARCADE)
             {
                 bool goodToGo = false;
                 retreating = false;
@@ -1379,7 +1379,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status1");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile1");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick1");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.05f, 0.2f);
                         level.numBricks = 64;
                         level.numNeeded = 70;
@@ -1407,7 +1407,7 @@ namespace BlockVengeanceAlpha
                         // Type 2 scrolls bricks in from the right at blockMove px per frame
                         // (updateLeftBlocks). numBricks 0 is unused there because
                         // updateNewBricksKeepNum only runs for type 1.
-                        level.type = 2;
+                        level.type = LevelTypes.LT_LEFT;
                         level.tileMove = new Vector2(0.05f, 0.2f);
                         level.numBricks = 0;
                         level.numNeeded = 80;
@@ -1429,7 +1429,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status3");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile1");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick1");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.05f, 0.2f);
                         level.numBricks = 48;
                         // Boss stage: numNeeded is the number of boss hits needed and matches the
@@ -1466,7 +1466,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status1");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile2");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick2");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.2f, 0.05f);
                         level.numBricks = 80;
                         level.numNeeded = 90;
@@ -1492,7 +1492,7 @@ namespace BlockVengeanceAlpha
                         // Type 3 releases a new row from the top each time release passes 0 and
                         // moves bricks down by blockMove px per frame. See updateDownBricks and
                         // updateBricks.
-                        level.type = 3;
+                        level.type = LevelTypes.LT_DOWN;
                         level.tileMove = new Vector2(0.02f, 1.5f);
                         level.numBricks = 0;
                         level.numNeeded = 100;
@@ -1515,7 +1515,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status3");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile2");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick2");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.05f, 0.2f);
                         level.numBricks = 48;
                         level.numNeeded = 2;
@@ -1547,7 +1547,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status1");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile3");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick3");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.2f, 0.05f);
                         level.numBricks = 80;
                         level.numNeeded = 110;
@@ -1571,7 +1571,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status2");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile3");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick3");
-                        level.type = 2;
+                        level.type = LevelTypes.LT_LEFT;
                         level.tileMove = new Vector2(0.05f, 0.2f);
                         level.numBricks = 0;
                         level.numNeeded = 60;
@@ -1597,7 +1597,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status3");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile3");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick3");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.05f, 0.2f);
                         level.numBricks = 16;
                         level.numNeeded = 3;
@@ -1644,7 +1644,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status1");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile4");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick4");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.2f, 0.05f);
                         level.numBricks = 96;
                         level.numNeeded = 130;
@@ -1671,7 +1671,7 @@ namespace BlockVengeanceAlpha
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick4");
                         // Type 4 scrolls bricks in from the left (updateRightBlocks). Negative
                         // tileMove scrolls the background the other way.
-                        level.type = 4;
+                        level.type = LevelTypes.LT_RIGHT;
                         level.tileMove = new Vector2(-0.05f, -0.2f);
                         level.numBricks = 0;
                         level.numNeeded = 140;
@@ -1695,7 +1695,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status3");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile4");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick4");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.05f, 0.2f);
                         level.numBricks = 48;
                         level.numNeeded = 4;
@@ -1729,7 +1729,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status1");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile5");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick5");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.1f, 0.2f);
                         level.numBricks = 96;
                         level.numNeeded = 150;
@@ -1754,7 +1754,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status1");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile5");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick5");
-                        level.type = 3;
+                        level.type = LevelTypes.LT_DOWN;
                         level.blockMove = 0.15f;
                         level.tileMove = new Vector2(0.02f, 1.5f);
                         level.numBricks = 96;
@@ -1780,7 +1780,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status3");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile5");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick5");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.05f, 0.2f);
                         level.numBricks = 48;
                         level.numNeeded = 5;
@@ -1812,7 +1812,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status1");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile6");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick6");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.1f, 0.2f);
                         level.numBricks = 112;
                         level.numNeeded = 130;
@@ -1838,7 +1838,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status1");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile6");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick6");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.1f, 0.2f);
                         level.numBricks = 112;
                         level.numNeeded = 180;
@@ -1863,7 +1863,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status3");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile6");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick6");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.05f, 0.2f);
                         level.numBricks = 64;
                         level.numNeeded = 6;
@@ -1897,7 +1897,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status1");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile7");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick7");
-                        level.type = 4;
+                        level.type = LevelTypes.LT_RIGHT;
                         level.blockMove = 2f;
                         level.tileMove = new Vector2(-0.1f, 0.4f);
                         level.numBricks = 112;
@@ -1920,7 +1920,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status1");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile7");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick7");
-                        level.type = 2;
+                        level.type = LevelTypes.LT_LEFT;
                         level.blockMove = 3f;
                         level.tileMove = new Vector2(0.1f, 0.4f);
                         level.numBricks = 112;
@@ -1947,7 +1947,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status3");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile7");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick7");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.05f, 0.2f);
                         level.numBricks = 64;
                         level.numNeeded = 7;
@@ -1976,7 +1976,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status1");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile8");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick8");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.1f, 0.2f);
                         level.numBricks = 112;
                         level.numNeeded = 210;
@@ -2002,7 +2002,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status1");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile8");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick8");
-                        level.type = 3;
+                        level.type = LevelTypes.LT_DOWN;
                         level.tileMove = new Vector2(0.02f, 1.5f);
                         level.blockMove = 0.1f;
                         level.numBricks = 112;
@@ -2029,7 +2029,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status3");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile8");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick8");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.05f, 0.2f);
                         level.numBricks = 48;
                         level.numNeeded = 8;
@@ -2063,7 +2063,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status1");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile9");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick9");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.1f, 0.2f);
                         level.numBricks = 128;
                         level.numNeeded = 230;
@@ -2089,7 +2089,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status2");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile9");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick9");
-                        level.type = 2;
+                        level.type = LevelTypes.LT_LEFT;
                         level.blockMove = 6f;
                         level.tileMove = new Vector2(0.1f, 0.2f);
                         level.numBricks = 128;
@@ -2116,7 +2116,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status3");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile9");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick9");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.05f, 0.2f);
                         level.numBricks = 48;
                         level.numNeeded = 9;
@@ -2153,7 +2153,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status1");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile10");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick10");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.1f, 0.2f);
                         level.numBricks = 128;
                         level.numNeeded = 250;
@@ -2179,7 +2179,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status1");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile10");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick10");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.1f, 0.2f);
                         level.numBricks = 128;
                         level.numNeeded = 300;
@@ -2205,7 +2205,7 @@ namespace BlockVengeanceAlpha
                         level.status = Content.Load<Texture2D>("GFX//BORDER//status3");
                         level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile10");
                         level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick10");
-                        level.type = 1;
+                        level.type = LevelTypes.LT_KEEPNUM;
                         level.tileMove = new Vector2(0.05f, 0.2f);
                         level.numBricks = 64;
                         level.numNeeded = 10;
@@ -2236,13 +2236,13 @@ namespace BlockVengeanceAlpha
                  // game-completed screen.
                  if (!goodToGo)
                  {
-                    gameState.gameSection = 5;
+                    gameState.gameSection = gcon.GS_LASTLEVEL;
                  }
                  if (goodToGo)
                  {
                     MediaPlayer.IsRepeating = true;
                     MediaPlayer.Volume = 0.6f;
-                    gameState.gameSection = 11;
+                    gameState.gameSection = gcon.GS_PRELEVEL;
                  }
             }
         }
@@ -2263,19 +2263,19 @@ namespace BlockVengeanceAlpha
             // empty and end the stage.
             if (!retreating)
             {
-                if (level.type == 1)
+                if (level.type == LevelTypes.LT_KEEPNUM)
                 {
                     updateNewBricksKeepNum();
                 }
-                if (level.type == 2)
+                if (level.type == LevelTypes.LT_LEFT)
                 {
                     updateLeftBlocks();
                 }
-                if (level.type == 3)
+                if (level.type == LevelTypes.LT_DOWN)
                 {
                     updateDownBricks();
                 }
-                if (level.type == 4)
+                if (level.type == LevelTypes.LT_RIGHT)
                 {
                     updateRightBlocks();
                 }
@@ -2358,7 +2358,7 @@ namespace BlockVengeanceAlpha
         {
             // Shield power-up (type 5): while its timer runs, any brick or enemy bullet entering
             // the band from y = 576 to 648 across the field is destroyed.
-            if (thePlayer.powerUp == 5 && thePlayer.pCount > 0)
+            if (thePlayer.powerUp == PowerUp.POW_SHIELD && thePlayer.pCount > 0)
             {
                 Rectangle shield = new Rectangle(128, 576, 1024, 72);
                 foreach (Brick brick in bricks)
@@ -2440,7 +2440,7 @@ namespace BlockVengeanceAlpha
                 goCount = 0;
                 // Starts the curtain close. goCount restarts at 0 so the curtains open from the
                 // edges.
-                gameState.gameSection = 13;
+                gameState.gameSection = gcon.GS_DYING;
             }
         }
 
@@ -2454,12 +2454,12 @@ namespace BlockVengeanceAlpha
                 MediaPlayer.Stop();
                 // Versus skips the curtain and shows the result at once. If both die in the same
                 // frame, drawGameOver reports player two as the winner.
-                gameState.gameSection = 4;
+                gameState.gameSection = gcon.GS_GAMEOVER;
             }
             if (otherPlayer.health <= 0)
             {
                 MediaPlayer.Stop();
-                gameState.gameSection = 4;
+                gameState.gameSection = gcon.GS_GAMEOVER;
             }
         }
  
@@ -2775,7 +2775,7 @@ namespace BlockVengeanceAlpha
                 if (activeBricks < 1)
                 {
                     MediaPlayer.Stop();
-                    gameState.gameSection = 3;
+                    gameState.gameSection = gcon.GS_LEVELCOMPLETE;
                 }
             }
         }
@@ -2851,7 +2851,7 @@ namespace BlockVengeanceAlpha
                     {
                         // Lightning drains 1 health per frame of overlap, except while the shield
                         // is active. A bolt lasts 11 frames, so a full hit costs up to 11 health.
-                        if (thePlayer.powerUp != 5 || thePlayer.pCount <= 0)
+                        if (thePlayer.powerUp != PowerUp.POW_SHIELD || thePlayer.pCount <= 0)
                         {
                             thePlayer.health -= 1;
                             thePlayer.beenHit = 15;
@@ -2951,12 +2951,12 @@ namespace BlockVengeanceAlpha
         {
             playSfx(4);
 
-            if (pType == 2)
+            if (pType == PowerUp.POW_3WAY)
             {
-                thePlayer.powerUp = 2;
+                thePlayer.powerUp = PowerUp.POW_3WAY;
                 thePlayer.pCount = 600;
             }
-            if (pType == 1)
+            if (pType == PowerUp.POW_HEALTH)
             {
                 thePlayer.health += 10;
                 if (thePlayer.health > 100)
@@ -2964,24 +2964,24 @@ namespace BlockVengeanceAlpha
                     thePlayer.health = 100;
                 }
             }
-            if (pType == 3)
+            if (pType == PowerUp.POW_MAGNET)
             {
-                thePlayer.powerUp = 3;
+                thePlayer.powerUp = PowerUp.POW_MAGNET;
                 thePlayer.pCount = 700;
             }
-            if (pType == 4)
+            if (pType == PowerUp.POW_RAPID)
             {
-                thePlayer.powerUp = 4;
+                thePlayer.powerUp = PowerUp.POW_RAPID;
                 thePlayer.pCount = 500;
             }
-            if (pType == 5)
+            if (pType == PowerUp.POW_SHIELD)
             {
-                thePlayer.powerUp = 5;
+                thePlayer.powerUp = PowerUp.POW_SHIELD;
                 thePlayer.pCount = 600;
             }
-            if (pType == 6)
+            if (pType == PowerUp.POW_SUPERBALL)
             {
-                thePlayer.powerUp = 6;
+                thePlayer.powerUp = PowerUp.POW_SUPERBALL;
                 thePlayer.pCount = 120;
             }
         }
@@ -2994,12 +2994,12 @@ namespace BlockVengeanceAlpha
         {
             playSfx(4);
 
-            if (pType == 2)
+            if (pType == PowerUp.POW_3WAY)
             {
-                otherPlayer.powerUp = 2;
+                otherPlayer.powerUp = PowerUp.POW_3WAY;
                 otherPlayer.pCount = 600;
             }
-            if (pType == 1)
+            if (pType == PowerUp.POW_HEALTH)
             {
                 otherPlayer.health += 10;
                 if (otherPlayer.health > 100)
@@ -3007,14 +3007,14 @@ namespace BlockVengeanceAlpha
                     otherPlayer.health = 100;
                 }
             }
-            if (pType == 3)
+            if (pType == PowerUp.POW_MAGNET)
             {
-                otherPlayer.powerUp = 3;
+                otherPlayer.powerUp = PowerUp.POW_MAGNET;
                 otherPlayer.pCount = 700;
             }
-            if (pType == 4)
+            if (pType == PowerUp.POW_RAPID)
             {
-                otherPlayer.powerUp = 4;
+                otherPlayer.powerUp = PowerUp.POW_RAPID;
                 otherPlayer.pCount = 500;
             }
         }
@@ -3027,7 +3027,7 @@ namespace BlockVengeanceAlpha
             bool bMove = false;
             // The frozen legend bricks on the pre-level screen must not drift, so the pixel drop
             // is skipped while in section 11.
-            if (level.type == 3 && gameState.gameSection != 11)
+            if (level.type == LevelTypes.LT_DOWN && gameState.gameSection != gcon.GS_PRELEVEL)
             {
                 downCount += level.blockMove;
                 // Adds one pixel of drop each time the accumulator passes 1. For example blockMove
@@ -3086,13 +3086,13 @@ namespace BlockVengeanceAlpha
                     }
                     
                     //for left to right thingey
-                    if (level.type == 2 && brick.position.X <= 64)
+                    if (level.type == LevelTypes.LT_LEFT && brick.position.X <= 64)
                     {
                         brick.position.X += 1152;
                         brick.position.Y += 32;
                     }
                     //for left to right thingey
-                    if (level.type == 4 && brick.position.X >= 1216)
+                    if (level.type == LevelTypes.LT_RIGHT && brick.position.X >= 1216)
                     {
                         brick.position.X -= 1152;
                         brick.position.Y += 32;
@@ -3110,7 +3110,7 @@ namespace BlockVengeanceAlpha
                 }
             }
             // The frozen legend bricks on the pre-level screen neither dive nor shoot.
-            if (gameState.gameSection == 11) return;
+            if (gameState.gameSection == gcon.GS_PRELEVEL) return;
             //perform tile diving
             int rr = random.Next(level.diveFrequency) + 1;
             if (rr == 1)
@@ -3118,7 +3118,7 @@ namespace BlockVengeanceAlpha
                 rr = random.Next(200);
                 if (bricks[rr].alive)
                 {
-                    if (bricks[rr].bType == 1)
+                    if (bricks[rr].bType == Brick.B_STANDARD)
                     {
                         bricks[rr].velocity = new Vector2(0, level.diveSpeed);
                         bricks[rr].flag1 = false;
@@ -3132,7 +3132,7 @@ namespace BlockVengeanceAlpha
                 rr = random.Next(200);
                 if (bricks[rr].alive)
                 {
-                    if (bricks[rr].bType == 1)
+                    if (bricks[rr].bType == Brick.B_STANDARD)
                     {
                         if (bricks[rr].flag1)
                         {
@@ -3163,7 +3163,7 @@ namespace BlockVengeanceAlpha
             colBallToBrick();
             colBallToBat();
 
-            if (gameState.gameType == 3)
+            if (gameState.gameType == gcon.GT_VERSUS)
             {
                 colBallToBat2();
             }
@@ -3262,7 +3262,7 @@ namespace BlockVengeanceAlpha
                                 brick.health--;
                                 // The super ball (type 6 active) destroys any brick in one hit
                                 // regardless of remaining health.
-                                if (brick.health < 1 || (thePlayer.powerUp == 6 && thePlayer.pCount > 0))
+                                if (brick.health < 1 || (thePlayer.powerUp == PowerUp.POW_SUPERBALL && thePlayer.pCount > 0))
                                 {
                                     brick.alive = false;
                                     playSfx(3);
@@ -3271,7 +3271,7 @@ namespace BlockVengeanceAlpha
                                     // Points scale with balls in play. For example a 10-point
                                     // brick with 3 balls active scores 30.
                                     thePlayer.score += (brick.points * ballCount);
-                                    if (brick.bType == 3)
+                                    if (brick.bType == Brick.B_FIRE)
                                     {
                                         bool cc = false;
                                         foreach (BadBullet bullet in eBullets)
@@ -3286,7 +3286,7 @@ namespace BlockVengeanceAlpha
                                             }
                                         }
                                     }
-                                    if (brick.bType == 7)
+                                    if (brick.bType == Brick.B_LIGHT)
                                     {
                                         lightCount++;
                                         if (lightCount > 29)
@@ -3301,7 +3301,7 @@ namespace BlockVengeanceAlpha
                                     // Triple-fire brick: releases up to three bullets from free
                                     // slots. The first goes left at half shot speed, the second
                                     // straight down and the third right.
-                                    if (brick.bType == 6)
+                                    if (brick.bType == Brick.B_3FIRE)
                                     {
                                         int num = 1;
                                         foreach (BadBullet bullet in eBullets)
@@ -3320,11 +3320,11 @@ namespace BlockVengeanceAlpha
                                     }
                                     // Destroying one kamikaze brick makes every live kamikaze
                                     // brick dive at once.
-                                    if (brick.bType == 5)
+                                    if (brick.bType == Brick.B_DIVER)
                                     {
                                         foreach (Brick bryck in bricks)
                                         {
-                                            if (bryck.alive && bryck.bType == 5)
+                                            if (bryck.alive && bryck.bType == Brick.B_DIVER)
                                             {
                                                 bryck.velocity = new Vector2(0, level.diveSpeed);
                                             }
@@ -3332,7 +3332,7 @@ namespace BlockVengeanceAlpha
                                     }
                                     // Shaker brick: every live brick inside its shakerBoom area
                                     // starts diving.
-                                    if (brick.bType == 8)
+                                    if (brick.bType == Brick.B_SHAKER)
                                     {
                                         foreach (Brick bryck in bricks)
                                         {
@@ -3425,7 +3425,7 @@ namespace BlockVengeanceAlpha
                         }
                     }
                     // The super ball passes straight through bricks without deflecting.
-                    if (thePlayer.powerUp != 6 || thePlayer.pCount <= 0)
+                    if (thePlayer.powerUp != PowerUp.POW_SUPERBALL || thePlayer.pCount <= 0)
                     {
                         if (cs)
                         {
@@ -3537,7 +3537,7 @@ namespace BlockVengeanceAlpha
                 {
                     b.position += b.velocity;
                 }
-                if (gameState.gameType != 3)
+                if (gameState.gameType != gcon.GT_VERSUS)
                 {
                     // Single-field modes bounce off x = 128, x = 1152 and y = 104. The bottom is
                     // open and balls past y = 720 are lost.
@@ -3559,7 +3559,7 @@ namespace BlockVengeanceAlpha
                 }
                 // Versus balls stay in their owner's half. Side 1 spans 128 to 636 (the divider
                 // drawn at 636) and side 2 spans 644 to 1152.
-                if (gameState.gameType == 3 && b.vSide == 1)
+                if (gameState.gameType == gcon.GT_VERSUS && b.vSide == 1)
                 {
                     if (b.position.X < 128)
                     {
@@ -3577,7 +3577,7 @@ namespace BlockVengeanceAlpha
                         b.velocity.Y = Math.Abs(b.velocity.Y);
                     }
                 }
-                if (gameState.gameType == 3 && b.vSide == 2)
+                if (gameState.gameType == gcon.GT_VERSUS && b.vSide == 2)
                 {
                     if (b.position.X < 644)
                     {
@@ -3611,7 +3611,7 @@ namespace BlockVengeanceAlpha
             updateCheckForNewBalls();
 
             //update for VERSUS game.
-            if(gameState.gameType == 3)
+            if(gameState.gameType == gcon.GT_VERSUS)
             {
                 updateCheckForNewBalls2();
             }
@@ -3620,7 +3620,7 @@ namespace BlockVengeanceAlpha
             {
                 if (b.active)
                 {
-                    if (gameState.gameType != 3)
+                    if (gameState.gameType != gcon.GT_VERSUS)
                     {
                         // Outside versus all balls belong to player one, so the magnet below
                         // always applies to them.
@@ -3628,7 +3628,7 @@ namespace BlockVengeanceAlpha
                     }
                     b.position += b.velocity;
                     //magnet stuff
-                    if (thePlayer.powerUp == 3 && b.velocity.Y > 0 && b.vSide == 1)
+                    if (thePlayer.powerUp == PowerUp.POW_MAGNET && b.velocity.Y > 0 && b.vSide == 1)
                     {
                         float batCenter = thePlayer.position.X + (thePlayer.sprite.Width / 2);
                         float ballCenter = b.position.X + (b.sprite.Width / 2);
@@ -3658,7 +3658,7 @@ namespace BlockVengeanceAlpha
                         }
                     }
                     //magnet stuff for player two.
-                    if (otherPlayer.powerUp == 3 && b.velocity.Y > 0 && b.vSide == 2)
+                    if (otherPlayer.powerUp == PowerUp.POW_MAGNET && b.velocity.Y > 0 && b.vSide == 2)
                     {
                         float batCenter = otherPlayer.position.X + (otherPlayer.sprite.Width / 2);
                         float ballCenter = b.position.X + (b.sprite.Width / 2);
@@ -3701,8 +3701,8 @@ namespace BlockVengeanceAlpha
             // Release timer: 300 frames normally. Rapid (4) counts 6 per frame (one ball every 50
             // frames) and triple (2) counts 2 per frame (every 150 frames, three balls at once).
             newBallCount -= 1;
-            if (thePlayer.powerUp == 4) newBallCount -= 5;
-            if (thePlayer.powerUp == 2) newBallCount -= 1;
+            if (thePlayer.powerUp == PowerUp.POW_RAPID) newBallCount -= 5;
+            if (thePlayer.powerUp == PowerUp.POW_3WAY) newBallCount -= 1;
             if (newBallCount < 1)
             {
                 newBallCount = 300;
@@ -3724,7 +3724,7 @@ namespace BlockVengeanceAlpha
                         playSfx(1);
                     }
                 }
-                if (thePlayer.powerUp == 2)
+                if (thePlayer.powerUp == PowerUp.POW_3WAY)
                 {
                     ff = false;
                     foreach (Ball b in balls)
@@ -3762,8 +3762,8 @@ namespace BlockVengeanceAlpha
         public void updateCheckForNewBalls2()
         {
             newBallCount2 -= 1;
-            if (otherPlayer.powerUp == 4) newBallCount2 -= 5;
-            if (otherPlayer.powerUp == 2) newBallCount2 -= 1;
+            if (otherPlayer.powerUp == PowerUp.POW_RAPID) newBallCount2 -= 5;
+            if (otherPlayer.powerUp == PowerUp.POW_3WAY) newBallCount2 -= 1;
             if (newBallCount2 < 1)
             {
                 newBallCount2 = 300;
@@ -3781,7 +3781,7 @@ namespace BlockVengeanceAlpha
                         playSfx(1);
                     }
                 }
-                if (otherPlayer.powerUp == 2)
+                if (otherPlayer.powerUp == PowerUp.POW_3WAY)
                 {
                     ff = false;
                     foreach (Ball b in balls)
@@ -3871,7 +3871,7 @@ namespace BlockVengeanceAlpha
             thePlayer.position.X += (nowGP.ThumbSticks.Left.X * accel);
 
 
-            if (gameState.gameType != 3)
+            if (gameState.gameType != gcon.GT_VERSUS)
             {
                 if (thePlayer.position.X < 128)
                 {
@@ -3882,7 +3882,7 @@ namespace BlockVengeanceAlpha
                     thePlayer.position.X = 1152 - thePlayer.sprite.Width;
                 }
             }
-            if (gameState.gameType == 3)
+            if (gameState.gameType == gcon.GT_VERSUS)
             {
                 if (thePlayer.position.X < 128)
                 {
@@ -3938,7 +3938,7 @@ namespace BlockVengeanceAlpha
  
 
             // coliders for player two.
-            if (gameState.gameType != 3)
+            if (gameState.gameType != gcon.GT_VERSUS)
             {
                 if (otherPlayer.position.X < 128)
                 {
@@ -3949,7 +3949,7 @@ namespace BlockVengeanceAlpha
                     otherPlayer.position.X = 1152 - otherPlayer.sprite.Width;
                 }
             }
-            if (gameState.gameType == 3)
+            if (gameState.gameType == gcon.GT_VERSUS)
             {
                 if (otherPlayer.position.X < 644)
                 {
@@ -4030,56 +4030,56 @@ namespace BlockVengeanceAlpha
                     // value is 1..8, so the first dead slot is always filled.
                     int tempNum = random.Next(100);
                     int realNum = brickChoice[tempNum];
-                    if (!brick.alive && used < 1 && realNum == 1)
+                    if (!brick.alive && used < 1 && realNum == Brick.B_STANDARD)
                     {
                         //initialize standard brick.
                         brick.setStandardBrick(random.Next(200), random.Next(200), stPoint);
                         used++;
                         brick.velocity = new Vector2(-level.blockMove, 0);
                     }
-                    if (!brick.alive && used < 1 && realNum == 2)
+                    if (!brick.alive && used < 1 && realNum == Brick.B_BLUE)
                     {
                         //initialize blue block.
                         brick.setBlueBrick(random.Next(200), random.Next(200), stPoint);
                         used++;
                         brick.velocity = new Vector2(-level.blockMove, 0);
                     }
-                    if (!brick.alive && used < 1 && realNum == 3)
+                    if (!brick.alive && used < 1 && realNum == Brick.B_FIRE)
                     {
                         //initialize fire block.
                         brick.setFireBrick(random.Next(200), random.Next(200), stPoint);
                         used++;
                         brick.velocity = new Vector2(-level.blockMove, 0);
                     }
-                    if (!brick.alive && used < 1 && realNum == 4)
+                    if (!brick.alive && used < 1 && realNum == Brick.B_STRONG)
                     {
                         //initialize super strong block.
                         brick.setStrongBrick(0, 0, stPoint);
                         used++;
                         brick.velocity = new Vector2(-level.blockMove, 0);
                     }
-                    if (!brick.alive && used < 1 && realNum == 5)
+                    if (!brick.alive && used < 1 && realNum == Brick.B_DIVER)
                     {
                         //initialize diver block.
                         brick.setDiverBrick(random.Next(200), random.Next(200), stPoint);
                         used++;
                         brick.velocity = new Vector2(-level.blockMove, 0);
                     }
-                    if (!brick.alive && used < 1 && realNum == 6)
+                    if (!brick.alive && used < 1 && realNum == Brick.B_3FIRE)
                     {
                         //initialize fire3 block.
                         brick.set3FireBrick(random.Next(200), random.Next(200), stPoint);
                         used++;
                         brick.velocity = new Vector2(-level.blockMove, 0);
                     }
-                    if (!brick.alive && used < 1 && realNum == 7)
+                    if (!brick.alive && used < 1 && realNum == Brick.B_LIGHT)
                     {
                         //initialize lightning block.
                         brick.setLightningBrick(random.Next(200), random.Next(200), stPoint);
                         used++;
                         brick.velocity = new Vector2(-level.blockMove, 0);
                     }
-                    if (!brick.alive && used < 1 && realNum == 8)
+                    if (!brick.alive && used < 1 && realNum == Brick.B_SHAKER)
                     {
                         //initialize shaker block.
                         brick.setShakerBrick(random.Next(200), random.Next(200), stPoint);
@@ -4106,56 +4106,56 @@ namespace BlockVengeanceAlpha
                 {
                     int tempNum = random.Next(100);
                     int realNum = brickChoice[tempNum];
-                    if (!brick.alive && used < 1 && realNum == 1)
+                    if (!brick.alive && used < 1 && realNum == Brick.B_STANDARD)
                     {
                         //initialize standard brick.
                         brick.setStandardBrick(random.Next(200), random.Next(200), stPoint);
                         used++;
                         brick.velocity = new Vector2(level.blockMove, 0);
                     }
-                    if (!brick.alive && used < 1 && realNum == 2)
+                    if (!brick.alive && used < 1 && realNum == Brick.B_BLUE)
                     {
                         //initialize blue block.
                         brick.setBlueBrick(random.Next(200), random.Next(200), stPoint);
                         used++;
                         brick.velocity = new Vector2(level.blockMove, 0);
                     }
-                    if (!brick.alive && used < 1 && realNum == 3)
+                    if (!brick.alive && used < 1 && realNum == Brick.B_FIRE)
                     {
                         //initialize fire block.
                         brick.setFireBrick(random.Next(200), random.Next(200), stPoint);
                         used++;
                         brick.velocity = new Vector2(level.blockMove, 0);
                     }
-                    if (!brick.alive && used < 1 && realNum == 4)
+                    if (!brick.alive && used < 1 && realNum == Brick.B_STRONG)
                     {
                         //initialize super strong block.
                         brick.setStrongBrick(0, 0, stPoint);
                         used++;
                         brick.velocity = new Vector2(level.blockMove, 0);
                     }
-                    if (!brick.alive && used < 1 && realNum == 5)
+                    if (!brick.alive && used < 1 && realNum == Brick.B_DIVER)
                     {
                         //initialize diver block.
                         brick.setDiverBrick(random.Next(200), random.Next(200), stPoint);
                         used++;
                         brick.velocity = new Vector2(level.blockMove, 0);
                     }
-                    if (!brick.alive && used < 1 && realNum == 6)
+                    if (!brick.alive && used < 1 && realNum == Brick.B_3FIRE)
                     {
                         //initialize fire3 block.
                         brick.set3FireBrick(random.Next(200), random.Next(200), stPoint);
                         used++;
                         brick.velocity = new Vector2(level.blockMove, 0);
                     }
-                    if (!brick.alive && used < 1 && realNum == 7)
+                    if (!brick.alive && used < 1 && realNum == Brick.B_LIGHT)
                     {
                         //initialize lightning block.
                         brick.setLightningBrick(random.Next(200), random.Next(200), stPoint);
                         used++;
                         brick.velocity = new Vector2(level.blockMove, 0);
                     }
-                    if (!brick.alive && used < 1 && realNum == 8)
+                    if (!brick.alive && used < 1 && realNum == Brick.B_SHAKER)
                     {
                         //initialize shaker block.
                         brick.setShakerBrick(random.Next(200), random.Next(200), stPoint);
@@ -4190,49 +4190,49 @@ namespace BlockVengeanceAlpha
                     if (level.bossLevel) stFrom = 168f;
                     int tempNum = random.Next(100);
                     int realNum = brickChoice[tempNum];
-                    if (!brick.alive && used < 16 && realNum == 1)
+                    if (!brick.alive && used < 16 && realNum == Brick.B_STANDARD)
                     {
                         //initialize standard brick.
                         brick.setStandardBrick(random.Next(200), random.Next(200), new Vector2(128 + (used * 64), stFrom));
                         used++;
                     }
-                    if (!brick.alive && used < 16 && realNum == 2)
+                    if (!brick.alive && used < 16 && realNum == Brick.B_BLUE)
                     {
                         //initialize blue block.
                         brick.setBlueBrick(random.Next(200), random.Next(200), new Vector2(128 + (used * 64), stFrom));
                         used++;
                     }
-                    if (!brick.alive && used < 16 && realNum == 3)
+                    if (!brick.alive && used < 16 && realNum == Brick.B_FIRE)
                     {
                         //initialize fire block.
                         brick.setFireBrick(random.Next(200), random.Next(200), new Vector2(128 + (used * 64), stFrom));
                         used++;
                     }
-                    if (!brick.alive && used < 16 && realNum == 4)
+                    if (!brick.alive && used < 16 && realNum == Brick.B_STRONG)
                     {
                         //initialize super strong block.
                         brick.setStrongBrick(0, 0, new Vector2(128 + (used * 64), stFrom));
                         used++;
                     }
-                    if (!brick.alive && used < 16 && realNum == 5)
+                    if (!brick.alive && used < 16 && realNum == Brick.B_DIVER)
                     {
                         //initialize diver block.
                         brick.setDiverBrick(random.Next(200), random.Next(200), new Vector2(128 + (used * 64), stFrom));
                         used++;
                     }
-                    if (!brick.alive && used < 16 && realNum == 6)
+                    if (!brick.alive && used < 16 && realNum == Brick.B_3FIRE)
                     {
                         //initialize fire3 block.
                         brick.set3FireBrick(random.Next(200), random.Next(200), new Vector2(128 + (used * 64), stFrom));
                         used++;
                     }
-                    if (!brick.alive && used < 16 && realNum == 7)
+                    if (!brick.alive && used < 16 && realNum == Brick.B_LIGHT)
                     {
                         //initialize lightning block.
                         brick.setLightningBrick(random.Next(200), random.Next(200), new Vector2(128 + (used * 64), stFrom));
                         used++;
                     }
-                    if (!brick.alive && used < 16 && realNum == 8)
+                    if (!brick.alive && used < 16 && realNum == Brick.B_SHAKER)
                     {
                         //initialize shaker block.
                         brick.setShakerBrick(random.Next(200), random.Next(200), new Vector2(128 + (used * 64), stFrom));
@@ -4256,49 +4256,49 @@ namespace BlockVengeanceAlpha
                 {
                     int tempNum = random.Next(100);
                     int realNum = brickChoice[tempNum];
-                    if (!brick.alive && c < 16 && realNum == 1)
+                    if (!brick.alive && c < 16 && realNum == Brick.B_STANDARD)
                     {
                         //initialize standard brick.
                         brick.setStandardBrick(random.Next(200), random.Next(200), new Vector2(128 + (c * 64), 72 + release));
                         c++;
                     }
-                    if (!brick.alive && c < 16 && realNum == 2)
+                    if (!brick.alive && c < 16 && realNum == Brick.B_BLUE)
                     {
                         //initialize blue block.
                         brick.setBlueBrick(random.Next(200), random.Next(200), new Vector2(128 + (c * 64), 72 + release));
                         c++;
                     }
-                    if (!brick.alive && c < 16 && realNum == 3)
+                    if (!brick.alive && c < 16 && realNum == Brick.B_FIRE)
                     {
                         //initialize fire block.
                         brick.setFireBrick(random.Next(200), random.Next(200), new Vector2(128 + (c * 64), 72 + release));
                         c++;
                     }
-                    if (!brick.alive && c < 16 && realNum == 4)
+                    if (!brick.alive && c < 16 && realNum == Brick.B_STRONG)
                     {
                         //initialize super strong block.
                         brick.setStrongBrick(0, 0, new Vector2(128 + (c * 64), 72 + release));
                         c++;
                     }
-                    if (!brick.alive && c < 16 && realNum == 5)
+                    if (!brick.alive && c < 16 && realNum == Brick.B_DIVER)
                     {
                         //initialize diver block.
                         brick.setDiverBrick(random.Next(200), random.Next(200), new Vector2(128 + (c * 64), 72 + release));
                         c++;
                     }
-                    if (!brick.alive && c < 16 && realNum == 6)
+                    if (!brick.alive && c < 16 && realNum == Brick.B_3FIRE)
                     {
                         //initialize fire3 block.
                         brick.set3FireBrick(random.Next(200), random.Next(200), new Vector2(128 + (c * 64), 72 + release));
                         c++;
                     }
-                    if (!brick.alive && c < 16 && realNum == 7)
+                    if (!brick.alive && c < 16 && realNum == Brick.B_LIGHT)
                     {
                         //initialize lightning block.
                         brick.setLightningBrick(random.Next(200), random.Next(200), new Vector2(128 + (c * 64), 72 + release));
                         c++;
                     }
-                    if (!brick.alive && c < 16 && realNum == 8)
+                    if (!brick.alive && c < 16 && realNum == Brick.B_SHAKER)
                     {
                         //initialize shaker block.
                         brick.setShakerBrick(random.Next(200), random.Next(200), new Vector2(128 + (c * 64), 72 + release));
@@ -4361,7 +4361,7 @@ namespace BlockVengeanceAlpha
             // ones. The border and status are drawn last for that reason.
             spriteBatch.Begin();
 
-            if (gameState.gameSection == 1)
+            if (gameState.gameSection == gcon.GS_INGAME)
             {
                 drawGame();
                 if (paused)
@@ -4369,11 +4369,11 @@ namespace BlockVengeanceAlpha
                     drawPaused();
                 }
             }
-            if (gameState.gameSection == 12)
+            if (gameState.gameSection == gcon.GS_SHOWOTHERS)
             {
                 spriteBatch.Draw(also, new Vector2(0, 0), Color.White);
             }
-            if (gameState.gameSection == 5)
+            if (gameState.gameSection == gcon.GS_LASTLEVEL)
             {
                 drawMiniBricks();
                 string try1 = "CONGRATULATIONS!";
@@ -4387,15 +4387,15 @@ namespace BlockVengeanceAlpha
                 string try5 = "Press A";
                 CentreText(font, try5, 500, 640, Color.NavajoWhite);
             }
-            if (gameState.gameSection == 6)
+            if (gameState.gameSection == gcon.GS_LOGOSCREEN)
             {
                 drawLogoScreen();
             }
-            if (gameState.gameSection == 13)
+            if (gameState.gameSection == gcon.GS_DYING)
             {
                 drawDying();
             }
-            if (gameState.gameSection == 7)
+            if (gameState.gameSection == gcon.GS_PRESSSTART)
             {
                 drawTitleScreen();
                 if (flCounter < 30)
@@ -4404,19 +4404,19 @@ namespace BlockVengeanceAlpha
                     CentreText(font, text, 600, 640, Color.Black);
                 }
             }
-            if (gameState.gameSection == 4)
+            if (gameState.gameSection == gcon.GS_GAMEOVER)
             {
                 drawGameOver();
             }
-            if (gameState.gameSection == 11)
+            if (gameState.gameSection == gcon.GS_PRELEVEL)
             {
                 drawPreLevel();
             }
-            if (gameState.gameSection == 8 || gameState.gameSection == 9)
+            if (gameState.gameSection == gcon.GS_MARQUEE || gameState.gameSection == gcon.GS_MARQSTART)
             {
                 drawMarquee();
             }
-            if (gameState.gameSection == 10)
+            if (gameState.gameSection == gcon.GS_MENU1)
             {
                 drawMainMenu();
             }
@@ -4450,7 +4450,7 @@ namespace BlockVengeanceAlpha
 
             // Outside arcade every legend type is listed, so all eight legend bricks are forced
             // visible.
-            if (gameState.gameType != 1)
+            if (gameState.gameType != gcon.GT_ARCADE)
             {
                 for (int a = 0; a < 8; a++)
                 {
@@ -4461,7 +4461,7 @@ namespace BlockVengeanceAlpha
             drawBricks();
             
             // Standard ARCADE game draw pre-level.
-            if (gameState.gameType == 1)
+            if (gameState.gameType == gcon.GT_ARCADE)
             {
                 string curLevel = "LEVEL " + gameState.level.ToString() + " - " + gameState.stage.ToString();
                 CentreText(titleFont, curLevel, 160, 640, Color.Green);
@@ -4486,7 +4486,7 @@ namespace BlockVengeanceAlpha
             }
             
             // SURVIVAL game draw pre-level.
-            if (gameState.gameType == 2)
+            if (gameState.gameType == gcon.GT_SURVIVAL)
             {
                 string curLevel = "SURVIVAL MODE";
                 CentreText(titleFont, curLevel, 160, 640, Color.Green);
@@ -4495,7 +4495,7 @@ namespace BlockVengeanceAlpha
             }
             
             // VERSUS game draw pre-level.
-            if (gameState.gameType == 3)
+            if (gameState.gameType == gcon.GT_VERSUS)
             {
                 string curLevel = "VERSUS MODE";
                 CentreText(titleFont, curLevel, 160, 640, Color.Green);
@@ -4512,22 +4512,22 @@ namespace BlockVengeanceAlpha
             xx += 32;
             spriteBatch.DrawString(font, "Super Strong Block - Takes 20 hits to destroy.", new Vector2(200, xx), Color.LightGreen);
             xx += 32;
-            if (gameState.level >= 2 || gameState.gameType != 1)
+            if (gameState.level >= 2 || gameState.gameType != gcon.GT_ARCADE)
             {
                 spriteBatch.DrawString(font, "Kamikaze Block - If you kill one they all dive at you!", new Vector2(200, xx), Color.Green);
                 xx += 32;
             }
-            if (gameState.level >= 3 || gameState.gameType != 1)
+            if (gameState.level >= 3 || gameState.gameType != gcon.GT_ARCADE)
             {
                 spriteBatch.DrawString(font, "Triple Fire Block - Fires 3 ways when killed.", new Vector2(200, xx), Color.LightGreen);
                 xx += 32;
             }
-            if (gameState.level >= 4 || gameState.gameType != 1)
+            if (gameState.level >= 4 || gameState.gameType != gcon.GT_ARCADE)
             {
                 spriteBatch.DrawString(font, "Lightning Block - Strikes directly below when killed.", new Vector2(200, xx), Color.Green);
                 xx += 32;
             }
-            if (gameState.level >= 6 || gameState.gameType != 1)
+            if (gameState.level >= 6 || gameState.gameType != gcon.GT_ARCADE)
             {
                 spriteBatch.DrawString(font, "Shaker Block - When killed drops all surrounding blocks.", new Vector2(200, xx), Color.LightGreen);
                 xx += 32;
@@ -4536,7 +4536,7 @@ namespace BlockVengeanceAlpha
             string text = "TIP";
             CentreText(font, text, 540, 640, Color.Red);
 
-            if (gameState.gameType == 1)
+            if (gameState.gameType == gcon.GT_ARCADE)
             {
                 // Reads tips by level and stage, both 1-based. Arcade must reach here only with
                 // level 1..10 and stage 1..3.
@@ -4548,7 +4548,7 @@ namespace BlockVengeanceAlpha
             }
 
             // draw option to play game in SURVIVAL mode.
-            if (gameState.gameType == 2)
+            if (gameState.gameType == gcon.GT_SURVIVAL)
             {
                 string textA = "You're on your own buddy!";
                 CentreText(font, textA, 570, 640, Color.LightSalmon);
@@ -4558,7 +4558,7 @@ namespace BlockVengeanceAlpha
             }
 
             // draw option to play game in VERSUS mode.
-            if (gameState.gameType == 3)
+            if (gameState.gameType == gcon.GT_VERSUS)
             {
                 string textA = "Press B to return to main menu from here!";
                 CentreText(font, textA, 570, 640, Color.LightSalmon);
@@ -4670,7 +4670,7 @@ namespace BlockVengeanceAlpha
         /// </summary>
         public void drawGameOver()
         {
-            if (gameState.gameType != 3)
+            if (gameState.gameType != gcon.GT_VERSUS)
             {
                 drawMiniBricks();
                 string text = "GAME OVER!";
@@ -4684,7 +4684,7 @@ namespace BlockVengeanceAlpha
                 string text5 = "Press A";
                 CentreText(titleFont, text5, 500, 640, Color.NavajoWhite);
             }
-            if (gameState.gameType == 3)
+            if (gameState.gameType == gcon.GT_VERSUS)
             {
                 if (thePlayer.health <= 0)
                 {
@@ -4780,14 +4780,14 @@ namespace BlockVengeanceAlpha
             drawBalls();
             drawLightning();
             drawPlayer();
-            if (gameState.gameType == 3)
+            if (gameState.gameType == gcon.GT_VERSUS)
             {
                 drawPlayer2();
             }
             drawWeather();
             drawBullets();
             drawShield();
-            if (gameState.gameType == 3)
+            if (gameState.gameType == gcon.GT_VERSUS)
             {
                 spriteBatch.Draw(vDivide, new Vector2(636, 72), Color.White);
             }
@@ -4800,7 +4800,7 @@ namespace BlockVengeanceAlpha
         /// </summary>
         public void drawShield()
         {
-            if (thePlayer.powerUp == 5 && thePlayer.pCount > 0)
+            if (thePlayer.powerUp == PowerUp.POW_SHIELD && thePlayer.pCount > 0)
             {
                 shieldCount++;
                 if (shieldCount > 2)
@@ -4917,12 +4917,12 @@ namespace BlockVengeanceAlpha
             {
                 if (ball.active)
                 {
-                    if (thePlayer.powerUp != 6 || thePlayer.powerUp == 0)
+                    if (thePlayer.powerUp != PowerUp.POW_SUPERBALL || thePlayer.powerUp == 0)
                     {
                         spriteBatch.Draw(ball.sprite, ball.position, Color.White);
                     }
                 }
-                if (ball.active && thePlayer.powerUp == 6 && thePlayer.powerUp > 0)
+                if (ball.active && thePlayer.powerUp == PowerUp.POW_SUPERBALL && thePlayer.powerUp > 0)
                 {
                     spriteBatch.Draw(ball.sprite, ball.position, Color.Red);
                 }
@@ -5033,7 +5033,7 @@ namespace BlockVengeanceAlpha
             {
                 if (brick.alive)
                 {
-                    if (brick.bType == 1)
+                    if (brick.bType == Brick.B_STANDARD)
                     {
                         //draw standard brick
                         spriteBatch.Draw(level.sbrick,
@@ -5043,7 +5043,7 @@ namespace BlockVengeanceAlpha
                         spriteBatch.Draw(brickMask, brick.position, Color.White);
                         drawEye(brick, brick.position);
                     }
-                    if (brick.bType == 2)
+                    if (brick.bType == Brick.B_BLUE)
                     {
                         //draw blue brick
                         spriteBatch.Draw(level.sbrick,
@@ -5057,7 +5057,7 @@ namespace BlockVengeanceAlpha
                         spriteBatch.Draw(brickMask, brick.position, Color.White);
                         drawEye(brick, brick.position);
                     }
-                    if (brick.bType == 3)
+                    if (brick.bType == Brick.B_FIRE)
                     {
                         //draw fire brick
                         spriteBatch.Draw(fireBlock,
@@ -5067,14 +5067,14 @@ namespace BlockVengeanceAlpha
                         spriteBatch.Draw(brickMask, brick.position, Color.White);
                         drawEye(brick, brick.position);
                     }
-                    if (brick.bType == 4)
+                    if (brick.bType == Brick.B_STRONG)
                     {
                         //draw strong brick
                         spriteBatch.Draw(strongBlock, brick.position, Color.White);
                         spriteBatch.Draw(brickMask, brick.position, Color.White);
                         drawEye(brick, brick.position);
                     }
-                    if (brick.bType == 5)
+                    if (brick.bType == Brick.B_DIVER)
                     {
                         //draw diving brick
                         spriteBatch.Draw(divingBlock,
@@ -5084,7 +5084,7 @@ namespace BlockVengeanceAlpha
                         spriteBatch.Draw(brickMask, brick.position, Color.White);
                         drawEye(brick, brick.position);
                     }
-                    if (brick.bType == 6)
+                    if (brick.bType == Brick.B_3FIRE)
                     {
                         //draw 3 way fire brick
                         spriteBatch.Draw(fire3Block,
@@ -5094,7 +5094,7 @@ namespace BlockVengeanceAlpha
                         spriteBatch.Draw(brickMask, brick.position, Color.White);
                         spriteBatch.Draw(eyes, brick.position, Color.White);
                     }
-                    if (brick.bType == 7)
+                    if (brick.bType == Brick.B_LIGHT)
                     {
                         //draw lightning brick
                         spriteBatch.Draw(lightBlock,
@@ -5104,7 +5104,7 @@ namespace BlockVengeanceAlpha
                         spriteBatch.Draw(brickMask, brick.position, Color.White);
                         drawEye(brick, brick.position);
                     }
-                    if (brick.bType == 8)
+                    if (brick.bType == Brick.B_SHAKER)
                     {
                         //draw Shaker brick
                         int rx = random.Next(5) - 2;
@@ -5133,7 +5133,7 @@ namespace BlockVengeanceAlpha
             {
                 if (debry.alive)
                 {
-                    if (debry.bType == 1)
+                    if (debry.bType == Debris.B_STANDARD)
                     {
                         //draw debris for standard brick
                         spriteBatch.Draw(level.sbrick,
@@ -5141,7 +5141,7 @@ namespace BlockVengeanceAlpha
                             new Rectangle(debry.tileX, debry.tileY, 16, 16),
                             Color.White);
                     }
-                    if (debry.bType == 2)
+                    if (debry.bType == Debris.B_BLUE)
                     {
                         //draw debris for blue brick
                         spriteBatch.Draw(level.sbrick,
@@ -5149,7 +5149,7 @@ namespace BlockVengeanceAlpha
                             new Rectangle(debry.tileX, debry.tileY, 16, 16),
                             Color.White);
                     }
-                    if (debry.bType == 3)
+                    if (debry.bType == Debris.B_FIRE)
                     {
                         //draw debris for fire brick
                         spriteBatch.Draw(fireBlock,
@@ -5157,7 +5157,7 @@ namespace BlockVengeanceAlpha
                             new Rectangle(debry.tileX, debry.tileY, 16, 16),
                             Color.White);
                     }
-                    if (debry.bType == 4)
+                    if (debry.bType == Debris.B_STRONG)
                     {
                         //draw debris for super strong brick
                         spriteBatch.Draw(strongBlock,
@@ -5165,7 +5165,7 @@ namespace BlockVengeanceAlpha
                             new Rectangle(debry.tileX, debry.tileY, 16, 16),
                             Color.White);
                     }
-                    if (debry.bType == 5)
+                    if (debry.bType == Debris.B_DIVER)
                     {
                         //draw debris for diving brick
                         spriteBatch.Draw(divingBlock,
@@ -5173,7 +5173,7 @@ namespace BlockVengeanceAlpha
                             new Rectangle(debry.tileX, debry.tileY, 16, 16),
                             Color.White);
                     }
-                    if (debry.bType == 6)
+                    if (debry.bType == Debris.B_3FIRE)
                     {
                         //draw debris for 3 way brick
                         spriteBatch.Draw(fire3Block,
@@ -5181,7 +5181,7 @@ namespace BlockVengeanceAlpha
                             new Rectangle(debry.tileX, debry.tileY, 16, 16),
                             Color.White);
                     }
-                    if (debry.bType == 7)
+                    if (debry.bType == Debris.B_LIGHT)
                     {
                         //draw debris for lightning brick
                         spriteBatch.Draw(lightBlock,
@@ -5189,7 +5189,7 @@ namespace BlockVengeanceAlpha
                             new Rectangle(debry.tileX, debry.tileY, 16, 16),
                             Color.White);
                     }
-                    if (debry.bType == 8)
+                    if (debry.bType == Debris.B_SHAKER)
                     {
                         //draw debris for shaker brick
                         spriteBatch.Draw(shakerBlock,
@@ -5231,7 +5231,7 @@ namespace BlockVengeanceAlpha
         public void drawStatus()
         {
             // normal game.
-            if (gameState.gameType == 1)
+            if (gameState.gameType == gcon.GT_ARCADE)
             {
                 spriteBatch.Draw(level.status, new Vector2(128, 72), Color.White);
      
@@ -5244,7 +5244,7 @@ namespace BlockVengeanceAlpha
             }
 
             // survival game.
-            if (gameState.gameType == 2)
+            if (gameState.gameType == gcon.GT_SURVIVAL)
             {
                 spriteBatch.Draw(level.status, new Vector2(128, 72), Color.White);
     
@@ -5258,7 +5258,7 @@ namespace BlockVengeanceAlpha
             }
 
             // versus game.
-            if(gameState.gameType == 3)
+            if(gameState.gameType == gcon.GT_VERSUS)
             {
                 spriteBatch.Draw(level.status, new Vector2(128, 72), Color.White);
     
@@ -5330,7 +5330,7 @@ namespace BlockVengeanceAlpha
             powerUp.active = false;
             powerUp.countDown = 1800;
             
-            if (gameState.gameType == 3)
+            if (gameState.gameType == gcon.GT_VERSUS)
             {
                 // Versus odds: triple 25%, magnet 25%, rapid 25%, health 25%. Shield and super are
                 // not offered.
