@@ -78,9 +78,7 @@ namespace BlockVengeanceAlpha
         {
             // Width and height come from the sprite, so sprite must be assigned before this is
             // called or the call throws on a null reference.
-            Rectangle hb = new Rectangle((int)position.X, (int)position.Y, sprite.Width, sprite.Height);
-
-            return hb;
+            return new Rectangle((int)position.X, (int)position.Y, sprite.Width, sprite.Height);
         }
     }
 
@@ -244,9 +242,7 @@ namespace BlockVengeanceAlpha
         {
             // The box is fixed at 64x32 whatever sprite is drawn, and the float position is
             // truncated toward zero by the int casts.
-            Rectangle hb = new Rectangle((int)position.X, (int)position.Y, 64, 32);
-
-            return hb;
+            return new Rectangle((int)position.X, (int)position.Y, 64, 32);
         }
 
         public Rectangle shakerBoom()
@@ -254,9 +250,7 @@ namespace BlockVengeanceAlpha
             // Blast area is the 64x32 brick hitbox grown by one brick width and height on every
             // side, so it covers a 3x3 block of brick cells centred on this brick: 192 = 64*3 and
             // 96 = 32*3.
-            Rectangle hb = new Rectangle((int)position.X - 64, (int)position.Y - 32, 192, 96);
-
-            return hb;
+            return new Rectangle((int)position.X - 64, (int)position.Y - 32, 192, 96);
         }
     }
     internal static class Program
@@ -391,9 +385,7 @@ namespace BlockVengeanceAlpha
         {
             // Like Boss.hitBox, this needs sprite to be non-null; the box size follows whichever
             // texture sprite currently holds.
-            Rectangle hb = new Rectangle((int)position.X, (int)position.Y, sprite.Width, sprite.Height);
-
-            return hb;
+            return new Rectangle((int)position.X, (int)position.Y, sprite.Width, sprite.Height);
         }
     }
 
@@ -408,9 +400,7 @@ namespace BlockVengeanceAlpha
         {
             // A tall thin strip: it starts 10 pixels right of position, is 12 wide and reaches 650
             // down from position.Y, so a bolt hits anything in that column below its origin.
-            Rectangle hb = new Rectangle((int)position.X+10, (int)position.Y, 12, 650);
-
-            return hb;
+            return new Rectangle((int)position.X+10, (int)position.Y, 12, 650);
         }
     }
 

@@ -1248,17 +1248,9 @@ namespace BlockVengeanceAlpha
             // random.Next(10) + 1 gives 1..10, so asset names run from border1..border10 and
             // likewise for back tiles and bricks. All three sets must exist for each number.
             int num = random.Next(10) + 1;
-            string tempBorder = "GFX//BORDER//border";
-            string tempBack = "GFX//BACK//backTile";
-            string tempSbrick = "GFX//STDBRICK//sbrick";
-
-            tempBorder += num.ToString();
-            tempBack += num.ToString();
-            tempSbrick += num.ToString();
-
-            level.border = Content.Load<Texture2D>(tempBorder);
-            level.backTiles = Content.Load<Texture2D>(tempBack);
-            level.sbrick = Content.Load<Texture2D>(tempSbrick);
+            level.border = Content.Load<Texture2D>("GFX//BORDER//border" + num.ToString());
+            level.backTiles = Content.Load<Texture2D>("GFX//BACK//backTile" + num.ToString());
+            level.sbrick = Content.Load<Texture2D>("GFX//STDBRICK//sbrick" + num.ToString());
         }
 
         /// <summary>
@@ -2486,8 +2478,7 @@ namespace BlockVengeanceAlpha
                 {
                     // Spawn x is random in 128..(1152 - sprite width) so the capsule starts inside
                     // the field.
-                    int xxx = random.Next(1024 - powerUp.sprite.Width) + 128;
-                    powerUp.position = new Vector2(xxx, 0);
+                    powerUp.position = new Vector2(random.Next(1024 - powerUp.sprite.Width) + 128, 0);
                     powerUp.velocity = new Vector2(0, 3);
                     int P;
                     if (thePlayer.health < 100)
@@ -2500,8 +2491,7 @@ namespace BlockVengeanceAlpha
                     {
                         P = random.Next(75);
                     }
-                    int mPow = powChoice[P];
-                    powerUp.type = mPow;
+                    powerUp.type = powChoice[P];
                     powerUp.active = true;
                 }
             }
@@ -2824,14 +2814,11 @@ namespace BlockVengeanceAlpha
         /// </summary>
         public void updateBatCollisions()
         {
-            Rectangle playerHitBox;
-
             foreach (Brick brick in bricks)
             {
                 if (brick.alive == true)
                 {
-                    playerHitBox = brick.hitBox();
-                    if (playerHitBox.Intersects(thePlayer.hitBox()))
+                    if (brick.hitBox().Intersects(thePlayer.hitBox()))
                     {
                         brick.alive = false;
                         // A brick touching the bat is destroyed and deals its damage. Unlike
@@ -2846,8 +2833,7 @@ namespace BlockVengeanceAlpha
             {
                 if (ltg.active)
                 {
-                    playerHitBox = ltg.hitBox();
-                    if (playerHitBox.Intersects(thePlayer.hitBox()))
+                    if (ltg.hitBox().Intersects(thePlayer.hitBox()))
                     {
                         // Lightning drains 1 health per frame of overlap, except while the shield
                         // is active. A bolt lasts 11 frames, so a full hit costs up to 11 health.
@@ -2863,8 +2849,7 @@ namespace BlockVengeanceAlpha
             {
                 if (bullet.alive == true)
                 {
-                    playerHitBox = bullet.hitBox();
-                    if (playerHitBox.Intersects(thePlayer.hitBox()))
+                    if (bullet.hitBox().Intersects(thePlayer.hitBox()))
                     {
                         bullet.alive = false;
                         thePlayer.health -= bullet.damage;
@@ -2889,14 +2874,11 @@ namespace BlockVengeanceAlpha
         /// </summary>
         public void updateBatCollisions2()
         {
-            Rectangle playerHitBox;
-
             foreach (Brick brick in bricks)
             {
                 if (brick.alive == true)
                 {
-                    playerHitBox = brick.hitBox();
-                    if (playerHitBox.Intersects(otherPlayer.hitBox()))
+                    if (brick.hitBox().Intersects(otherPlayer.hitBox()))
                     {
                         brick.alive = false;
                         otherPlayer.health -= brick.damage;
@@ -2909,8 +2891,7 @@ namespace BlockVengeanceAlpha
             {
                 if (ltg.active)
                 {
-                    playerHitBox = ltg.hitBox();
-                    if (playerHitBox.Intersects(otherPlayer.hitBox()))
+                    if (ltg.hitBox().Intersects(otherPlayer.hitBox()))
                     {
                         // Player two's lightning damage has no shield check.
                         otherPlayer.health -= 1;
@@ -2922,8 +2903,7 @@ namespace BlockVengeanceAlpha
             {
                 if (bullet.alive == true)
                 {
-                    playerHitBox = bullet.hitBox();
-                    if (playerHitBox.Intersects(otherPlayer.hitBox()))
+                    if (bullet.hitBox().Intersects(otherPlayer.hitBox()))
                     {
                         bullet.alive = false;
                         otherPlayer.health -= bullet.damage;
@@ -3338,8 +3318,7 @@ namespace BlockVengeanceAlpha
                                         {
                                             if (bryck.alive)
                                             {
-                                                Rectangle plH = bryck.hitBox();
-                                                if (plH.Intersects(brick.shakerBoom()))
+                                                if (bryck.hitBox().Intersects(brick.shakerBoom()))
                                                 {
                                                     bryck.velocity = new Vector2(0, level.diveSpeed);
                                                 }
@@ -3489,8 +3468,8 @@ namespace BlockVengeanceAlpha
                         research /= 100;
                         research *= b.speed;
                         research2 = Math.Abs(research);
-                        batCentre = (float)b.speed - research2;
-                        b.velocity = new Vector2(research, -(float)batCentre);
+                        batCentre = b.speed - research2;
+                        b.velocity = new Vector2(research, -batCentre);
                         playSfx(0);
                     }
                 }
@@ -3518,8 +3497,8 @@ namespace BlockVengeanceAlpha
                         research /= 100;
                         research *= b.speed;
                         research2 = Math.Abs(research);
-                        batCentre = (float)b.speed - research2;
-                        b.velocity = new Vector2(research, -(float)batCentre);
+                        batCentre = b.speed - research2;
+                        b.velocity = new Vector2(research, -batCentre);
                         playSfx(0);
                     }
                 }
@@ -3958,8 +3937,7 @@ namespace BlockVengeanceAlpha
                     //Update value of fake player as input won't exist for arena wall.
                     if(fakePlayer)
                     {
-                        int rnd = random.Next(6) + 5;
-                        fakeVelocity.X = rnd;
+                        fakeVelocity.X = random.Next(6) + 5;
                     }
                 }
                 if (otherPlayer.position.X > 1152 - otherPlayer.sprite.Width)
@@ -3969,8 +3947,7 @@ namespace BlockVengeanceAlpha
                     //Update value of fake player as input won't exist for arena wall.
                     if(fakePlayer)
                     {
-                        int rnd = random.Next(6) + 5;
-                        fakeVelocity.X = -rnd;
+                        fakeVelocity.X = -(random.Next(6) + 5);
                     }
                 }
             }
@@ -4028,8 +4005,7 @@ namespace BlockVengeanceAlpha
                 {
                     // A new random type is drawn for every slot checked, but every brickChoice
                     // value is 1..8, so the first dead slot is always filled.
-                    int tempNum = random.Next(100);
-                    int realNum = brickChoice[tempNum];
+                    int realNum = brickChoice[random.Next(100)];
                     if (!brick.alive && used < 1 && realNum == Brick.B_STANDARD)
                     {
                         //initialize standard brick.
@@ -4104,8 +4080,7 @@ namespace BlockVengeanceAlpha
  
                 foreach (Brick brick in bricks)
                 {
-                    int tempNum = random.Next(100);
-                    int realNum = brickChoice[tempNum];
+                    int realNum = brickChoice[random.Next(100)];
                     if (!brick.alive && used < 1 && realNum == Brick.B_STANDARD)
                     {
                         //initialize standard brick.
@@ -4188,8 +4163,7 @@ namespace BlockVengeanceAlpha
                     // Boss levels start new rows at 168 so they sit under the 64 px tall boss at y
                     // = 104.
                     if (level.bossLevel) stFrom = 168f;
-                    int tempNum = random.Next(100);
-                    int realNum = brickChoice[tempNum];
+                    int realNum = brickChoice[random.Next(100)];
                     if (!brick.alive && used < 16 && realNum == Brick.B_STANDARD)
                     {
                         //initialize standard brick.
@@ -4254,8 +4228,7 @@ namespace BlockVengeanceAlpha
  
                 foreach (Brick brick in bricks)
                 {
-                    int tempNum = random.Next(100);
-                    int realNum = brickChoice[tempNum];
+                    int realNum = brickChoice[random.Next(100)];
                     if (!brick.alive && c < 16 && realNum == Brick.B_STANDARD)
                     {
                         //initialize standard brick.
@@ -4376,16 +4349,11 @@ namespace BlockVengeanceAlpha
             if (gameState.gameSection == gcon.GS_LASTLEVEL)
             {
                 drawMiniBricks();
-                string try1 = "CONGRATULATIONS!";
-                CentreText(titleFont, try1, 200, 640, Color.White);
-                string try2 = "You have completed the game!";
-                CentreText(font, try2, 280, 640, Color.LightGray);
-                string try3 = "FINAL SCORE";
-                CentreText(font, try3, 350, 640, Color.WhiteSmoke);
-                string try4 = thePlayer.score.ToString();
-                CentreText(titleFont, try4, 380, 640, Color.LightGray);
-                string try5 = "Press A";
-                CentreText(font, try5, 500, 640, Color.NavajoWhite);
+                CentreText(titleFont, "CONGRATULATIONS!", 200, 640, Color.White);
+                CentreText(font, "You have completed the game!", 280, 640, Color.LightGray);
+                CentreText(font, "FINAL SCORE", 350, 640, Color.WhiteSmoke);
+                CentreText(titleFont, thePlayer.score.ToString(), 380, 640, Color.LightGray);
+                CentreText(font, "Press A", 500, 640, Color.NavajoWhite);
             }
             if (gameState.gameSection == gcon.GS_LOGOSCREEN)
             {
@@ -4400,8 +4368,7 @@ namespace BlockVengeanceAlpha
                 drawTitleScreen();
                 if (flCounter < 30)
                 {
-                    string text = "PRESS START TO PLAY";
-                    CentreText(font, text, 600, 640, Color.Black);
+                    CentreText(font, "PRESS START TO PLAY", 600, 640, Color.Black);
                 }
             }
             if (gameState.gameSection == gcon.GS_GAMEOVER)
@@ -4433,12 +4400,9 @@ namespace BlockVengeanceAlpha
             // Sets numOptions to 3 so the pause frame draws shorter than the 5-option menu frame.
             numOptions = 3;
             drawOptionBlocks();
-            string text1 = "PAUSED";
-            CentreText(titleFont, text1, 310, 640, Color.White);
-            string textA = "Press START to resume play.";
-            CentreText(font, textA, 380, 640, Color.LightGreen);
-            string textB = "Press BACK for title screen.";
-            CentreText(font, textB, 410, 640, Color.LightGreen);
+            CentreText(titleFont, "PAUSED", 310, 640, Color.White);
+            CentreText(font, "Press START to resume play.", 380, 640, Color.LightGreen);
+            CentreText(font, "Press BACK for title screen.", 410, 640, Color.LightGreen);
         }
  
         /// <summary>
@@ -4463,44 +4427,33 @@ namespace BlockVengeanceAlpha
             // Standard ARCADE game draw pre-level.
             if (gameState.gameType == gcon.GT_ARCADE)
             {
-                string curLevel = "LEVEL " + gameState.level.ToString() + " - " + gameState.stage.ToString();
-                CentreText(titleFont, curLevel, 160, 640, Color.Green);
+                CentreText(titleFont, "LEVEL " + gameState.level.ToString() + " - " + gameState.stage.ToString(), 160, 640, Color.Green);
                 if (level.com_destroyNum)
                 {
-                    string curNum = "Destroy " + (level.numNeeded).ToString();
-                    curNum += " blocks to complete the level!";
-                    CentreText(font, curNum, 230, 640, Color.LightGreen);
+                    CentreText(font, "Destroy " + level.numNeeded.ToString() + " blocks to complete the level!", 230, 640, Color.LightGreen);
                 }
                 if (level.com_timer)
                 {
-                    string curNum = "Survive " + (level.numNeeded).ToString();
-                    curNum += " seconds to complete the level!";
-                    CentreText(font, curNum, 230, 640, Color.LightGreen);
+                    CentreText(font, "Survive " + level.numNeeded.ToString() + " seconds to complete the level!", 230, 640, Color.LightGreen);
                 }
                 if (level.bossLevel)
                 {
-                    string curNum = "Hit boss " + (level.numNeeded).ToString();
-                    curNum += " time to destroy him!";
-                    CentreText(font, curNum, 230, 640, Color.LightGreen);
+                    CentreText(font, "Hit boss " + level.numNeeded.ToString() + " time to destroy him!", 230, 640, Color.LightGreen);
                 }
             }
             
             // SURVIVAL game draw pre-level.
             if (gameState.gameType == gcon.GT_SURVIVAL)
             {
-                string curLevel = "SURVIVAL MODE";
-                CentreText(titleFont, curLevel, 160, 640, Color.Green);
-                string curNum = "Survive the block onslaught for as long as possible!";
-                CentreText(font, curNum, 230, 640, Color.LightGreen);
+                CentreText(titleFont, "SURVIVAL MODE", 160, 640, Color.Green);
+                CentreText(font, "Survive the block onslaught for as long as possible!", 230, 640, Color.LightGreen);
             }
             
             // VERSUS game draw pre-level.
             if (gameState.gameType == gcon.GT_VERSUS)
             {
-                string curLevel = "VERSUS MODE";
-                CentreText(titleFont, curLevel, 160, 640, Color.Green);
-                string curNum = "Destroy bricks and outlast the other player!";
-                CentreText(font, curNum, 230, 640, Color.LightGreen);
+                CentreText(titleFont, "VERSUS MODE", 160, 640, Color.Green);
+                CentreText(font, "Destroy bricks and outlast the other player!", 230, 640, Color.LightGreen);
             }
 
             float xx = 277;
@@ -4533,38 +4486,31 @@ namespace BlockVengeanceAlpha
                 xx += 32;
             }
 
-            string text = "TIP";
-            CentreText(font, text, 540, 640, Color.Red);
+            CentreText(font, "TIP", 540, 640, Color.Red);
 
             if (gameState.gameType == gcon.GT_ARCADE)
             {
                 // Reads tips by level and stage, both 1-based. Arcade must reach here only with
                 // level 1..10 and stage 1..3.
-                string textA = tips[gameState.level, gameState.stage];
-                CentreText(font, textA, 570, 640, Color.LightSalmon);
+                CentreText(font, tips[gameState.level, gameState.stage], 570, 640, Color.LightSalmon);
 
-                string textB = "PRESS A TO PLAY";
-                CentreText(font, textB, 610, 640, Color.White);
+                CentreText(font, "PRESS A TO PLAY", 610, 640, Color.White);
             }
 
             // draw option to play game in SURVIVAL mode.
             if (gameState.gameType == gcon.GT_SURVIVAL)
             {
-                string textA = "You're on your own buddy!";
-                CentreText(font, textA, 570, 640, Color.LightSalmon);
+                CentreText(font, "You're on your own buddy!", 570, 640, Color.LightSalmon);
 
-                string textB = "PRESS A TO PLAY";
-                CentreText(font, textB, 610, 640, Color.White);
+                CentreText(font, "PRESS A TO PLAY", 610, 640, Color.White);
             }
 
             // draw option to play game in VERSUS mode.
             if (gameState.gameType == gcon.GT_VERSUS)
             {
-                string textA = "Press B to return to main menu from here!";
-                CentreText(font, textA, 570, 640, Color.LightSalmon);
+                CentreText(font, "Press B to return to main menu from here!", 570, 640, Color.LightSalmon);
 
-                string textB = "PRESS 'A' ON PLAYER 2'S PAD TO PLAY";
-                CentreText(font, textB, 610, 640, Color.White);
+                CentreText(font, "PRESS 'A' ON PLAYER 2'S PAD TO PLAY", 610, 640, Color.White);
             }
             
             drawBorder();
@@ -4673,38 +4619,27 @@ namespace BlockVengeanceAlpha
             if (gameState.gameType != gcon.GT_VERSUS)
             {
                 drawMiniBricks();
-                string text = "GAME OVER!";
-                CentreText(titleFont, text, 200, 640, Color.White);
-                string text2 = "You took too much damage!";
-                CentreText(font, text2, 280, 640, Color.LightGray);
-                string text3 = "FINAL SCORE";
-                CentreText(font, text3, 350, 640, Color.WhiteSmoke);
-                string text4 = thePlayer.score.ToString();
-                CentreText(titleFont, text4, 380, 640, Color.LightGray);
-                string text5 = "Press A";
-                CentreText(titleFont, text5, 500, 640, Color.NavajoWhite);
+                CentreText(titleFont, "GAME OVER!", 200, 640, Color.White);
+                CentreText(font, "You took too much damage!", 280, 640, Color.LightGray);
+                CentreText(font, "FINAL SCORE", 350, 640, Color.WhiteSmoke);
+                CentreText(titleFont, thePlayer.score.ToString(), 380, 640, Color.LightGray);
+                CentreText(titleFont, "Press A", 500, 640, Color.NavajoWhite);
             }
             if (gameState.gameType == gcon.GT_VERSUS)
             {
                 if (thePlayer.health <= 0)
                 {
                     drawMiniBricks();
-                    string text = "PLAYER 2 WINS!";
-                    CentreText(titleFont, text, 200, 640, Color.White);
-                    string text2 = "Player 1 was destroyed!";
-                    CentreText(font, text2, 280, 640, Color.LightGray);
-                    string text5 = "Press A";
-                    CentreText(titleFont, text5, 500, 640, Color.NavajoWhite);
+                    CentreText(titleFont, "PLAYER 2 WINS!", 200, 640, Color.White);
+                    CentreText(font, "Player 1 was destroyed!", 280, 640, Color.LightGray);
+                    CentreText(titleFont, "Press A", 500, 640, Color.NavajoWhite);
                 }
                 else
                 {
                     drawMiniBricks();
-                    string text = "PLAYER 1 WINS!";
-                    CentreText(titleFont, text, 200, 640, Color.White);
-                    string text2 = "Player 2 was destroyed!";
-                    CentreText(font, text2, 280, 640, Color.LightGray);
-                    string text5 = "Press A";
-                    CentreText(titleFont, text5, 500, 640, Color.NavajoWhite);
+                    CentreText(titleFont, "PLAYER 1 WINS!", 200, 640, Color.White);
+                    CentreText(font, "Player 2 was destroyed!", 280, 640, Color.LightGray);
+                    CentreText(titleFont, "Press A", 500, 640, Color.NavajoWhite);
                 }
             }
         }
@@ -4723,10 +4658,7 @@ namespace BlockVengeanceAlpha
         /// </summary>
         public void drawLogoScreen()
         {
-            float xx = (-(bodLogo.Width / 2) + 640);
-            float yy = (-(bodLogo.Height / 2) + 360);
-            
-            spriteBatch.Draw(bodLogo, new Vector2(xx, yy), Color.White);
+            spriteBatch.Draw(bodLogo, new Vector2(640 - (bodLogo.Width / 2), 360 - (bodLogo.Height / 2)), Color.White);
         }
 
         /// <summary>
@@ -5117,8 +5049,8 @@ namespace BlockVengeanceAlpha
                             new Rectangle((int)brick.position.X + rx, (int)brick.position.Y + ry, 64, 32),
                             new Rectangle(brick.tileX, brick.tileY, 64, 32),
                             Color.White);
-                        spriteBatch.Draw(brickMask, brick.position + new Vector2((float)rx, (float)ry), Color.White);
-                        drawEye(brick, brick.position + new Vector2((float)rx, (float)ry));
+                        spriteBatch.Draw(brickMask, brick.position + new Vector2(rx, ry), Color.White);
+                        drawEye(brick, brick.position + new Vector2(rx, ry));
                     }
                 }
             }
@@ -5392,9 +5324,8 @@ namespace BlockVengeanceAlpha
         /// <param name="aCol"></param>
         public void CentreText(SpriteFont theFont, string theText, float Y, float X, Color aCol)
         {
-            float len = 0;
             // Centres on X. For example a 200 px wide string centred at 640 is drawn from x = 540.
-            len = theFont.MeasureString(theText).X;
+            float len = theFont.MeasureString(theText).X;
             len = X - (len / 2f);
             spriteBatch.DrawString(theFont, theText, new Vector2(len, Y), aCol);
         }

@@ -34,9 +34,7 @@ namespace BlockVengeanceAlpha
         /// </summary>
         public Rectangle hitBox()
         {
-            Rectangle newRect;
-            newRect = new Rectangle((int)position.X, (int)position.Y, sprite.Width, sprite.Height);
-            return newRect;
+            return new Rectangle((int)position.X, (int)position.Y, sprite.Width, sprite.Height);
         }
     }
 }
