@@ -3192,7 +3192,7 @@ namespace BlockVengeanceAlpha
         {
             // Edge flags are reset per ball but collected over every brick and the boss it touches
             // this frame, so a ball bounces at most once per axis however many bricks it hits.
-            bool cs = false, cs2 = false, cs3 = false, cs4 = false;
+            bool hitLeft = false, hitRight = false, hitTop = false, hitBottom = false;
             float ballLeft, ballRight, ballTop, ballBottom,
                   brickLeft, brickRight, brickTop, brickBottom;
  
@@ -3200,10 +3200,10 @@ namespace BlockVengeanceAlpha
             {
                 if (b.active)
                 {
-                    cs = false; 
-                    cs2 = false; 
-                    cs3 = false; 
-                    cs4 = false;
+                    hitLeft = false; 
+                    hitRight = false; 
+                    hitTop = false; 
+                    hitBottom = false;
                     foreach (Brick brick in bricks)
                     {
                         if (brick.alive == true)
@@ -3220,23 +3220,23 @@ namespace BlockVengeanceAlpha
                                 brickTop = brick.position.Y; 
                                 brickBottom = brick.position.Y + 32;
  
-                                // Each flag records which brick edge the ball straddles: cs left,
-                                // cs2 right, cs3 top, cs4 bottom. Brick size is fixed at 64x32.
+                                // Each flag records a brick edge the ball straddles. Brick size is
+                                // fixed at 64x32.
                                 if (ballLeft <= brickLeft && ballRight >= brickLeft)
                                 {
-                                    cs = true;
+                                    hitLeft = true;
                                 }
                                 if (ballLeft <= brickRight && ballRight >= brickRight)
                                 {
-                                    cs2 = true;
+                                    hitRight = true;
                                 }
                                 if (ballTop <= brickTop && ballBottom >= brickTop)
                                 {
-                                    cs3 = true;
+                                    hitTop = true;
                                 }
                                 if (ballTop <= brickBottom && ballBottom >= brickBottom)
                                 {
-                                    cs4 = true;
+                                    hitBottom = true;
                                 }
  
                                 brick.health--;
@@ -3345,19 +3345,19 @@ namespace BlockVengeanceAlpha
                             brickBottom = theBoss.position.Y + 64;
                             if (ballLeft <= brickLeft && ballRight >= brickLeft)
                             {
-                                cs = true;
+                                hitLeft = true;
                             }
                             if (ballLeft <= brickRight && ballRight >= brickRight)
                             {
-                                cs2 = true;
+                                hitRight = true;
                             }
                             if (ballTop <= brickTop && ballBottom >= brickTop)
                             {
-                                cs3 = true;
+                                hitTop = true;
                             }
                             if (ballTop <= brickBottom && ballBottom >= brickBottom)
                             {
-                                cs4 = true;
+                                hitBottom = true;
                             }
                             // Each boss hit counts toward numNeeded, which the boss level sets
                             // equal to the boss health. The boss dies when numNeeded reaches 0
@@ -3387,26 +3387,26 @@ namespace BlockVengeanceAlpha
 
                     // Straddling both left and right edges (or top and bottom) means the ball is
                     // wider than the overlap, so that axis gets no bounce.
-                    if (cs)
+                    if (hitLeft)
                     {
-                        if (cs2)
+                        if (hitRight)
                         {
-                            cs = false; 
-                            cs2 = false;
+                            hitLeft = false; 
+                            hitRight = false;
                         }
                     }
-                    if (cs3)
+                    if (hitTop)
                     {
-                        if (cs4)
+                        if (hitBottom)
                         {
-                            cs4 = false; 
-                            cs3 = false;
+                            hitBottom = false; 
+                            hitTop = false;
                         }
                     }
                     // The super ball passes straight through bricks without deflecting.
                     if (thePlayer.powerUp != PowerUp.POW_SUPERBALL || thePlayer.pCount <= 0)
                     {
-                        if (cs)
+                        if (hitLeft)
                         {
                             // Velocity is flipped only when the ball moves toward the edge it hit.
                             // A ball still overlapping next frame is then not flipped back.
@@ -3415,21 +3415,21 @@ namespace BlockVengeanceAlpha
                                 b.velocity.X *= -1;
                             }
                         }
-                        if (cs2)
+                        if (hitRight)
                         {
                             if (b.velocity.X < 0)
                             {
                                 b.velocity.X *= -1;
                             }
                         }
-                        if (cs3)
+                        if (hitTop)
                         {
                             if (b.velocity.Y > 0)
                             {
                                 b.velocity.Y *= -1;
                             }
                         }
-                        if (cs4)
+                        if (hitBottom)
                         {
                             if (b.velocity.Y < 0)
                             {
@@ -3446,7 +3446,7 @@ namespace BlockVengeanceAlpha
         /// </summary>
         public void colBallToBat()
         {
-            float batCentre, ballCentre, research, research2;
+            float batCentre, ballCentre, sideSpeed, absSideSpeed;
             foreach (Ball b in balls)
             {
                 // Don't return ball to bat if it's not travelling towards bat.
@@ -3458,18 +3458,18 @@ namespace BlockVengeanceAlpha
                         b.speed += 0.1f;
                         ballCentre = b.position.X + (b.sprite.Width / 2);
                         batCentre = thePlayer.position.X + (thePlayer.sprite.Width / 2);
-                        research = ballCentre - batCentre;
+                        sideSpeed = ballCentre - batCentre;
                         // The offset from the bat centre, scaled to ±75% of speed, becomes the
                         // sideways velocity, and the rest of speed goes upward. Example: width 90
                         // (half 45 in integer division), offset 30, speed 4.1 gives x =
                         // 30/45*0.75*4.1 = 2.05 and y = -(4.1 - 2.05) = -2.05. A centre hit goes
                         // straight up at full speed.
-                        research = research / (thePlayer.sprite.Width / 2) * 75;
-                        research /= 100;
-                        research *= b.speed;
-                        research2 = Math.Abs(research);
-                        batCentre = b.speed - research2;
-                        b.velocity = new Vector2(research, -batCentre);
+                        sideSpeed = sideSpeed / (thePlayer.sprite.Width / 2) * 75;
+                        sideSpeed /= 100;
+                        sideSpeed *= b.speed;
+                        absSideSpeed = Math.Abs(sideSpeed);
+                        batCentre = b.speed - absSideSpeed;
+                        b.velocity = new Vector2(sideSpeed, -batCentre);
                         playSfx(0);
                     }
                 }
@@ -3481,7 +3481,7 @@ namespace BlockVengeanceAlpha
         /// </summary>
         public void colBallToBat2()
         {
-            float batCentre, ballCentre, research, research2;
+            float batCentre, ballCentre, sideSpeed, absSideSpeed;
             foreach (Ball b in balls)
             {
                 // Don't return ball to bat if it's not travelling towards bat.
@@ -3492,13 +3492,13 @@ namespace BlockVengeanceAlpha
                         b.speed += 0.1f;
                         ballCentre = b.position.X + (b.sprite.Width / 2);
                         batCentre = otherPlayer.position.X + (otherPlayer.sprite.Width / 2);
-                        research = ballCentre - batCentre;
-                        research = research / (otherPlayer.sprite.Width / 2) * 75;
-                        research /= 100;
-                        research *= b.speed;
-                        research2 = Math.Abs(research);
-                        batCentre = b.speed - research2;
-                        b.velocity = new Vector2(research, -batCentre);
+                        sideSpeed = ballCentre - batCentre;
+                        sideSpeed = sideSpeed / (otherPlayer.sprite.Width / 2) * 75;
+                        sideSpeed /= 100;
+                        sideSpeed *= b.speed;
+                        absSideSpeed = Math.Abs(sideSpeed);
+                        batCentre = b.speed - absSideSpeed;
+                        b.velocity = new Vector2(sideSpeed, -batCentre);
                         playSfx(0);
                     }
                 }
@@ -3611,10 +3611,10 @@ namespace BlockVengeanceAlpha
                     {
                         float batCenter = thePlayer.position.X + (thePlayer.sprite.Width / 2);
                         float ballCenter = b.position.X + (b.sprite.Width / 2);
-                        bool fAntive = false;
+                        bool nearBat = false;
                         if (Math.Abs(batCenter - ballCenter) < 45)
                         {
-                            fAntive = true;
+                            nearBat = true;
                             if (b.velocity.X > 1f)
                             {
                                 b.velocity.X -= 1;
@@ -3624,7 +3624,7 @@ namespace BlockVengeanceAlpha
                                 b.velocity.X += 1;
                             }
                         }
-                        if (!fAntive)
+                        if (!nearBat)
                         {
                             if (batCenter > ballCenter)
                             {
@@ -3641,10 +3641,10 @@ namespace BlockVengeanceAlpha
                     {
                         float batCenter = otherPlayer.position.X + (otherPlayer.sprite.Width / 2);
                         float ballCenter = b.position.X + (b.sprite.Width / 2);
-                        bool fAntive = false;
+                        bool nearBat = false;
                         if (Math.Abs(batCenter - ballCenter) < 45)
                         {
-                            fAntive = true;
+                            nearBat = true;
                             if (b.velocity.X > 1f)
                             {
                                 b.velocity.X -= 1;
@@ -3654,7 +3654,7 @@ namespace BlockVengeanceAlpha
                                 b.velocity.X += 1;
                             }
                         }
-                        if (!fAntive)
+                        if (!nearBat)
                         {
                             if (batCenter > ballCenter)
                             {
